@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Entry : MonoBehaviour
+{
+    private void OnGUI()
+    {
+        // Rects are fixed pixels, not scaled to screen size; each button loads a scene by name.
+        if (GUI.Button(new Rect(150, 100, 500, 100), "AnalyticsEntry"))
+        {
+            Application.LoadLevel("AnalyticsEntry");
+        }
+
+        if (GUI.Button(new Rect(150, 300, 500, 100), "Push"))
+        {
+            Application.LoadLevel("PushDemo");
+        }
+
+        if (GUI.Button(new Rect(150, 500, 500, 100), "Social"))
+        {
+            Application.LoadLevel("SocialDemo");
+        }
+    }
+}

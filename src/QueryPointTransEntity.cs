@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+
+    public class QueryPointTransEntity 
+   {
+        public int pageInde;
+        public int pageSum;
+        public int pageSize;
+        public int recordSum;
+        public List<PointTransEntity> recordList;
+    }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+
+    public class QueryUserTaskEntity 
+   {
+	public string userId;
+	public int cashBalance;
+	public int pointBalance;
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+    public class RespAddBalance : RespBase
+   {
+    public AddBalanceEntity data;
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+    public class RespBaseTemplate<T> : RespBase
+   {
+        public T data;
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+    public class RespQueryBalance : RespBase
+   {
+    public QueryBalanceEntity data;
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+    public class RespTaskInfo : RespBase
+   {
+    public TaskInfoEntity data;
+    }

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+
+    public class RespUserInfo : RespBase
+   {
+    public UserInfoEntity data;
+    }

@@ -1,0 +1,9 @@
+using LitJson;
+using UnityEngine;
+
+
+    public class SignInfoEntity
+   {
+        public bool isSignDay;
+        public int serialDay;
+    }
