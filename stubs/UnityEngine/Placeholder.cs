@@ -1,0 +1,1 @@
+// Stand-in for the Unity engine (UnityEngine.dll): placeholder until the stand-in is written.
