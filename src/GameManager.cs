@@ -53,7 +53,8 @@ public class GameManager : MonoBehaviour
     }
 
     public void LoadLevel(int level) {
-        
+        GameObject obj = UIManager.OpenUI("PanelGame", false);
+        obj.GetComponent<UIPanelGame>().StartLevel(level);
     }
 
     // 庆祝动画

@@ -173,7 +173,7 @@ public class HttpConst
     #region balance
 
     //查询余额
-    public static void QueryBalance(Action<string, string> action)
+    public static void QueryBalance(Action<string, string> action = null)
     {
 
         Dictionary<string, string> param = new Dictionary<string, string>();

@@ -131,7 +131,7 @@ public class UIPanelDuiHuanDetail : MonoBehaviour
                         UserData.RemoveTotalScore(mShopItem.price);
                         UIMessage.ShowMiddle("提示", "恭喜提交成功.\n可在兑换列表查询兑换进度", null, false, 300, "确定", TextAnchor.UpperCenter);
                     }
-                    CheckShowBtn();
+                    SetShopItem(mShopItem);
                 }); 
             }
         }, true, 300, "确定", TextAnchor.UpperCenter);

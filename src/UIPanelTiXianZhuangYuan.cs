@@ -128,6 +128,10 @@ public class UIPanelTiXianZhuangYuan : MonoBehaviour
 
     private void ClickBtn(UIPanelTiXianZhuangYuanBtn btn)
     {
+        if (selectedBtn != null)
+            selectedBtn.ClickUnSelect();
+        selectedBtn = btn;
+        btn.ClickSelected();
     }
 
     void OnEnable()
@@ -182,6 +186,9 @@ public class UIPanelTiXianZhuangYuan : MonoBehaviour
 
     public void ClickTiXianMoney()
     {
+        if (selectedBtn == null)
+            return;
+        HttpConst.AddCashTrans(selectedBtn._WithDrawEntity.taskCode, selectedBtn._WithDrawEntity.cashAmount, (s, entity) => RequestData());
     }
 
     public void ClickSign()

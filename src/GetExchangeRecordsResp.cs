@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class GetExchangeRecordsResp
+{
+    public List<ExchangeRecord> data;
+}

@@ -1,0 +1,5 @@
+public class SubmitExchangeGoodsResp
+{
+    public bool flag;
+    public int code;
+}

@@ -1,0 +1,11 @@
+public enum WordComState
+{
+    None,
+    Normal,
+    Correct,
+    Finished,
+    Wrong,
+    UnSelected,
+    SelectedEmpty,
+    WrongSelected
+}
