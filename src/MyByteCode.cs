@@ -119,7 +119,7 @@ public class MyByteCode : MonoBehaviour {
             .SetAdCount(1) //数量限制1~3
             .Build();
         //请求广告，调用Banner广告结果回调;如需使用自渲染Banner需要设置AdSlotType为Banner
-        this.AdNative.LoadBannerAd(adSlot, new BannerAdListener());
+        this.AdNative.LoadNativeAd(adSlot, new NativeBannerAdListener());
     }
     /// <summary>
     /// 展示Banner

@@ -2,12 +2,20 @@ using System;
 using UnityEngine;
 
 // Does Unity's part and starts the game: the scene's Canvas and GameManager, the prefabs the boot
-// opens, then a few seconds of frames; prints which panels are open.
+// opens, then a few seconds of frames; prints which panels are open after GameManager.Awake and
+// after the frames (GameManager.Start and the panels' own Start).
 EngineHost.Reset();
 Scene.BootPrefabs();
 Scene.Load();
+PrintPanels("after GameManager.Awake");
 EngineHost.Run(3f);
-foreach (Transform panel in GameObject.Find("Canvas").transform)
+PrintPanels("after 3 s of frames");
+
+static void PrintPanels(string when)
 {
-    Console.WriteLine(panel.name + (panel.gameObject.activeSelf ? ": open" : ": closed"));
+    Console.WriteLine("Panels " + when + ":");
+    foreach (Transform panel in GameObject.Find("Canvas").transform)
+    {
+        Console.WriteLine("  " + panel.name + (panel.gameObject.activeSelf ? ": open" : ": closed"));
+    }
 }

@@ -16,7 +16,17 @@ namespace UnityEngine
         internal static readonly List<(Object obj, float at)> pending = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        internal static object Create(Type t) => Activator.CreateInstance(t, true);
+        internal static object Create(Type t)
+        {
+            object o = Activator.CreateInstance(t, true);
+            // Unity's serializer never leaves a serialized UnityEvent field of a script null
+            if (o is MonoBehaviour)
+                for (var bt = t; bt != typeof(MonoBehaviour); bt = bt.BaseType)
+                    foreach (var f in bt.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                        if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && typeof(Events.UnityEventBase).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract && f.GetValue(o) == null)
+                            f.SetValue(o, Activator.CreateInstance(f.FieldType, true));
+            return o;
+        }
 
         static MethodInfo Method(Type type, string name)
         {

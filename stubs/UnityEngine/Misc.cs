@@ -122,9 +122,11 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public void Play() { }
-        public void Stop() { }
-        public void PlayOneShot(AudioClip clip) { }
+        // clips have no length here: what is started plays until Stop
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = clip != null; }
+        public void Stop() { isPlaying = false; }
+        public void PlayOneShot(AudioClip clip) { isPlaying |= clip != null; }
     }
 
     public class Animator : Behaviour { }
