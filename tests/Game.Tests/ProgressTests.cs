@@ -26,7 +26,7 @@ public class ProgressTests
     }
 
     // The build's "release" flag, set in Config's loaded dictionary (src/Resources/Config.json has false).
-    static void SetRelease(bool release)
+    internal static void SetRelease(bool release)
     {
         var dict = (Dictionary<string, object>)typeof(Config).GetField("configDict", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         dict["release"] = release;

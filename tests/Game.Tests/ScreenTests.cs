@@ -22,12 +22,6 @@ public class ScreenTests
         }).ToArray();
     }
 
-    static void SetRelease(bool release)
-    {
-        var dict = (Dictionary<string, object>)typeof(Config).GetField("configDict", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        dict["release"] = release;
-    }
-
     static List<string> Android(string method)
     {
         return EngineHost.AndroidCalls.Where(c => c.Method == method).Select(c => string.Join("|", c.Args)).ToList();
@@ -255,7 +249,7 @@ public class ScreenTests
         Scene.Wire(Children<RedBagHint>(redbag, 1)[0], 1);
         Scene.Wire(Children<UIBannerRedbagHint>(Scene.Prefab<UIPanelEnergyEmpty>("UI/PanelEnergyEmpty"), 1)[0], 1);
         UserData.SetCurrentLevel(level);
-        SetRelease(true); // the banner shows (and updates) only outside debug
+        ProgressTests.SetRelease(true); // the banner shows (and updates) only outside debug
 
         UIManager.OpenUI("PanelRedbag");
         UIManager.OpenUI("PanelEnergyEmpty");
@@ -274,7 +268,7 @@ public class ScreenTests
     {
         Kit.Boot();
         Scene.Wire(Children<UIBannerRedbagHint>(Scene.Prefab<UIPanelEnergyEmpty>("UI/PanelEnergyEmpty"), 1)[0], 1);
-        SetRelease(release);
+        ProgressTests.SetRelease(release);
         UserData.RemoveEnergy(2);
 
         UIPanelMain.Instance.ClickStartGame();

@@ -29,16 +29,6 @@ public class ServiceTests
         try { Config.Init(); } finally { EngineHost.ResourcesFolder = src; }
     }
 
-    // The SDKs' stand-ins log what they are given.
-    static string Log(Action act)
-    {
-        TextWriter old = Console.Out;
-        var log = new StringWriter();
-        Console.SetOut(log);
-        try { act(); } finally { Console.SetOut(old); }
-        return log.ToString();
-    }
-
     // ---- 31: web requests ----
 
     [Fact]
@@ -189,7 +179,7 @@ public class ServiceTests
         ADManager.ShowInteraction();
         Assert.Single(Calls("hideBanner"));
         TalkingDataAPI.getInstance().Init();
-        string log = Log(ADManager.ShowFullVideo);
+        string log = ComponentTests.Log(ADManager.ShowFullVideo);
         Assert.Equal("YOUR_CSJ_FULL_ID", Calls("setCodeId").Single().Args[0]);
         Assert.Contains("TalkingData event EVENT_AD_FULL_SHOW_CSJ_COMPLETE", log);
     }
@@ -237,7 +227,7 @@ public class ServiceTests
         ads.paramRewardInt = 3;
         ads.paramRewardString = "x";
         TalkingDataAPI.getInstance().Init();
-        string log = Log(() =>
+        string log = ComponentTests.Log(() =>
         {
             ads.LoadNativeNannerAd("b");
             ads.LoadNativeIntersititialAd("i");
@@ -338,7 +328,7 @@ public class ServiceTests
     {
         Kit.Reset();
         Config.Init();
-        string log = Log(() =>
+        string log = ComponentTests.Log(() =>
         {
             TalkingDataAPI td = TalkingDataAPI.getInstance();
             td.SendEvent("early", 1);
@@ -362,7 +352,7 @@ public class ServiceTests
     {
         Kit.Reset();
         Config.Init();
-        string log = Log(() =>
+        string log = ComponentTests.Log(() =>
         {
             UmengAPI umeng = UmengAPI.getInstance();
             umeng.StartLevel("7");
@@ -389,7 +379,7 @@ public class ServiceTests
     {
         Kit.Reset();
         new GameObject("Umeng").AddComponent<UmengAndroidLifeCycleCallBack>();
-        string log = Log(() => { EngineHost.Pause(true); EngineHost.Pause(false); EngineHost.Quit(); });
+        string log = ComponentTests.Log(() => { EngineHost.Pause(true); EngineHost.Pause(false); EngineHost.Quit(); });
         Assert.Equal(new[] { "Umeng onPause", "Umeng onResume", "Umeng onKillProcess" },
             log.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
     }
@@ -403,7 +393,7 @@ public class ServiceTests
         AndroidUnityBridge bridge = new GameObject("Bridge").AddComponent<AndroidUnityBridge>();
         Assert.Same(bridge, AndroidUnityBridge.Instance);
         var listener = Assert.IsType<AndroidSDKListener>(Calls("registerCallback").Single().Args[0]);
-        Assert.Contains("onRVAdRewardVerify", Log(() => listener.Invoke("onRVAdRewardVerify")));
+        Assert.Contains("onRVAdRewardVerify", ComponentTests.Log(() => listener.Invoke("onRVAdRewardVerify")));
         bridge.ShowReward();
         bridge.ShowFull();
         bridge.ShowGameMore();
