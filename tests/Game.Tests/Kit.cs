@@ -94,14 +94,17 @@ public static class Kit
         return GameServerHost.State(server);
     }
 
-    /// <summary>Reset, then the scene loads and the game boots (GameManager Awake/Start).</summary>
-    public static GameManager Boot()
+    /// <summary>
+    /// Reset, then the scene loads and the game boots (GameManager Awake/Start); before runs once the
+    /// boot prefabs are registered, to set prefs, the identifier or other prefabs as a device would hold them.
+    /// </summary>
+    public static void Boot(Action before = null)
     {
         Reset();
         Scene.BootPrefabs();
-        GameManager gm = Scene.Load();
+        before?.Invoke();
+        Scene.Load();
         EngineHost.Run(0.5f);
-        return gm;
     }
 
     /// <summary>The open panel (active child of the Canvas) with component T, or null.</summary>

@@ -14,14 +14,9 @@ public class ProgressTests
     const string ShenTong = "com.pelviza.idiom.xiaoshentong";
     const string Crazy = "com.pelviza.idiom.crazy";
 
-    // Kit.Boot with room to set prefs, the identifier and the prefabs before the scene loads.
     static UIPanelMain Boot(Action before = null)
     {
-        Kit.Reset();
-        Scene.BootPrefabs();
-        before?.Invoke();
-        Scene.Load();
-        EngineHost.Run(0.5f);
+        Kit.Boot(before);
         return Kit.Open<UIPanelMain>();
     }
 

@@ -179,14 +179,13 @@ public class ScreenTests
     [Fact]
     public void Guide_FourPagesWrapAround_ClosingMarksItSeen_ShownOnce()
     {
-        Kit.Reset();
-        Scene.BootPrefabs();
-        var prefab = Scene.Prefab<UIPanelGuide>("UI/PanelGuide");
-        Children<Image>(prefab.rootQuestionTips, 4);
-        Children<Image>(prefab.rootAnswerTips, 4);
-        Children<Image>(prefab.rootDot, 4);
-        Scene.Load();
-        EngineHost.Run(0.5f);
+        Kit.Boot(() =>
+        {
+            var prefab = Scene.Prefab<UIPanelGuide>("UI/PanelGuide");
+            Children<Image>(prefab.rootQuestionTips, 4);
+            Children<Image>(prefab.rootAnswerTips, 4);
+            Children<Image>(prefab.rootDot, 4);
+        });
 
         // PanelMain's CheckState opened it on the first run
         var guide = Kit.Open<UIPanelGuide>();

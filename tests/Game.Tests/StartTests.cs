@@ -8,16 +8,6 @@ public class StartTests
 {
     static bool IsOpen(string panel) => GameObject.Find("Canvas/" + panel) != null;
 
-    // A boot on a device that already holds the given PlayerPrefs.
-    static void BootWith(Action prefs)
-    {
-        Kit.Reset();
-        prefs();
-        Scene.BootPrefabs();
-        Scene.Load();
-        EngineHost.Run(0.5f);
-    }
-
     // Job 1
     [Fact]
     public void BootLoadsDataAndOpensStartThenMainAndPrivacy()
@@ -48,7 +38,7 @@ public class StartTests
     [InlineData(1, "0.9", true)]   // agreed with an older version
     public void PrivacyOpensOnFirstRunOrNewVersion(int agree, string version, bool shown)
     {
-        BootWith(() =>
+        Kit.Boot(() =>
         {
             PlayerPrefs.SetInt("PRIVACY_AGREE", agree);
             if (version != null)
@@ -69,7 +59,7 @@ public class StartTests
         int agree = PlayerPrefs.GetInt("PRIVACY_AGREE");
         string version = PlayerPrefs.GetString("VERSION_CODE");
 
-        BootWith(() =>
+        Kit.Boot(() =>
         {
             PlayerPrefs.SetInt("PRIVACY_AGREE", agree);
             PlayerPrefs.SetString("VERSION_CODE", version);
