@@ -66,10 +66,24 @@ public static class Scene
         Prefab<UIHintMessage>("UI/PanelHintMessage");
     }
 
-    /// <summary>The scene: the Canvas the panels open under, and the GameManager that boots the game.</summary>
+    /// <summary>
+    /// The scene: the Canvas the panels open under, the GameManager that boots the game (its Awake
+    /// runs first, as it loads the config the others read), the effect layer under the Canvas, and
+    /// the scene's SDK objects: the Android bridge, Umeng with its life-cycle callback and TalkingData.
+    /// Java's side answers GamePlayerActivity.get with the activity, as the Android app would.
+    /// </summary>
     public static GameManager Load()
     {
-        new GameObject("Canvas").AddComponent<Canvas>();
-        return new GameObject("GameManager").AddComponent<GameManager>();
+        const string activity = "com.pelrotra.ipm.GamePlayerActivity";
+        EngineHost.RegisterAndroid(activity, "get", args => new AndroidJavaObject(activity));
+        GameObject canvas = new GameObject("Canvas");
+        canvas.AddComponent<Canvas>();
+        GameManager manager = new GameObject("GameManager").AddComponent<GameManager>();
+        new GameObject("EffectLayer").AddComponent<UIEffectManager>().transform.SetParent(canvas.transform, false);
+        new GameObject("AndroidUnityBridge").AddComponent<AndroidUnityBridge>();
+        new GameObject("UmengAPI").AddComponent<UmengAPI>();
+        new GameObject("UmengAndroidLifeCycleCallBack").AddComponent<UmengAndroidLifeCycleCallBack>();
+        new GameObject("TalkingDataAPI").AddComponent<TalkingDataAPI>();
+        return manager;
     }
 }

@@ -15,7 +15,7 @@ public class StartTests
         Kit.Reset();
         PlayerPrefs.SetString(PlayerPrefsConst.USER_INFO_ENTITY, "{\"userId\":\"u42\",\"pointBalance\":7}");
         Scene.BootPrefabs();
-        Scene.Load();
+        string log = ComponentTests.Log(() => Scene.Load());
         Assert.True(IsOpen("PanelStart"));
         Assert.False(IsOpen("PanelMain"));
 
@@ -29,6 +29,8 @@ public class StartTests
         Assert.NotEmpty(DataManager.Instance.GetAllGrades());
         Assert.Equal("u42", UserInfoEntity.GetInstance().userId);
         Assert.Empty(AdwSwitchListEntity.GetInstance().listSwitchEntity);
+        Assert.True(log.Contains("Umeng start YOUR_UMENG_APP_KEY official")
+            && EngineHost.AndroidCalls.Single(c => c.Method == "registerCallback").Args[0] is AndroidSDKListener);
     }
 
     [Theory]
