@@ -15,8 +15,6 @@ namespace ByteDance.Union
     {
         internal AdNative() { }
 
-        public void LoadBannerAd(AdSlot adSlot, IBannerAdListener listener) => listener.OnBannerAdLoad(new BannerAd());
-
         public void LoadNativeAd(AdSlot adSlot, INativeAdListener listener) =>
             listener.OnNativeAdLoad(new AndroidJavaObject("java.util.ArrayList"), new NativeAd());
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
-public enum LeanTweenType { notUsed, linear, easeOutBack, easeShake }
+public enum LeanTweenType { notUsed, easeOutBack, easeShake }
 
 public static class LeanTween
 {

@@ -25,9 +25,7 @@ namespace UnityEngine
         public T Call<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
         public void CallStatic(string methodName, params object[] args) => Send(methodName, args);
         public T CallStatic<T>(string methodName, params object[] args) => As<T>(Send(methodName, args));
-        public T Get<T>(string fieldName) => As<T>(Send(fieldName, new object[0]));
         public T GetStatic<T>(string fieldName) => As<T>(Send(fieldName, new object[0]));
-        public void Set<T>(string fieldName, T val) => Send(fieldName, new object[] { val });
         public void SetStatic<T>(string fieldName, T val) => Send(fieldName, new object[] { val });
         public void Dispose() { }
     }

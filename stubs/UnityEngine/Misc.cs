@@ -71,7 +71,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
+    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -116,7 +116,7 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    public enum AudioType { UNKNOWN = 0, MPEG = 13, OGGVORBIS = 14, WAV = 20 }
+    public enum AudioType { WAV = 20 }
 
     public class AudioSource : Behaviour
     {

@@ -38,7 +38,6 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         internal readonly List<Delegate> listeners = new List<Delegate>();
-        public void RemoveAllListeners() => listeners.Clear();
 
         internal object CloneRemapped(IDictionary<object, object> map)
         {
@@ -132,9 +131,7 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public enum ContentType { Standard, Autocorrected, IntegerNumber, DecimalNumber, Alphanumeric, Name, EmailAddress, Password, Pin, Custom }
         public string text = "";
-        public ContentType contentType;
     }
 
     public class Scrollbar : Selectable

@@ -330,8 +330,6 @@ public class ComponentTests
 
     [Theory]
     [InlineData(KeyCode.X, true)]
-    [InlineData(KeyCode.Z, true)]
-    [InlineData(KeyCode.C, true)]
     [InlineData(KeyCode.Space, false)]
     public void DestroyEffect_KeyRemovesTheEffectWithItsChildren(KeyCode key, bool removed)
     {

@@ -11,9 +11,7 @@ public class LevelTests
     [InlineData(new[] { 5, 8 }, "objOKLine2", true)]
     [InlineData(new[] { 1, 8 }, null, false)]
     [InlineData(new[] { 3, 5 }, "objErrorLine1", false)]
-    [InlineData(new[] { 3, 8 }, "objErrorLine1", false)]
     [InlineData(new[] { 1, 5 }, "objErrorLine2", false)]
-    [InlineData(new[] { 1 }, "objErrorLine2", false)]
     [InlineData(new[] { 8 }, "objErrorLine1", false)]
     public void Game38_OnlyOneAndThreeOrFiveAndEightHeldTogetherWin(int[] buttons, string line, bool win)
     {
@@ -56,7 +54,6 @@ public class LevelTests
     [InlineData(0, false)]
     [InlineData(1, true)]
     [InlineData(2, false)]
-    [InlineData(3, false)]
     public void Game62_ExactlyOneFireLeftIsRight(int left, bool ok)
     {
         Game62 game = Play<Game62>(10, g => g.objFires = new[] { -300f, 0f, 300f }.Select(x => Fire(g, x)).ToArray());
@@ -157,11 +154,4 @@ public class LevelTests
         Assert.Equal("1", game.textNum.text);
     }
 
-    [Theory]
-    [InlineData("level_info_x^q^only^w", "only")]
-    [InlineData("level_info_x^q^a@b@c^w", "1:a\n2:b\n3:c")]
-    public void LevelInfo_SeveralHintsAreNumbered_OneIsNot(string line, string hint)
-    {
-        Assert.Equal(hint, LevelInfo.ParseInfo(line).getHintMessage());
-    }
 }

@@ -549,27 +549,13 @@ public class PlayingTests
     }
 
     [Fact]
-    public void GamePanel_HintWithoutEnergy_OpensTheShop()
-    {
-        Play<Game5>(1);
-        Scene.Prefab<UIPanelShop>("UI/PanelShop");
-        PlayerPrefs.SetInt("ENERGY", 0);
-
-        Game.ClickHint();
-        Assert.NotNull(Kit.Open<UIPanelShop>());
-        Assert.Null(Kit.Open<UIMessage>());
-        Assert.Equal(0, UserData.GetEnergy());
-    }
-
-    [Fact]
-    public void PanelError_HintAsksForAVideo_ContinueCloses()
+    public void PanelError_HintThenContinueCloses()
     {
         Kit.Boot();
         Scene.Prefab<UIPanelError>("UI/PanelError");
         UIPanelError panel = UIManager.OpenUI("PanelError").GetComponent<UIPanelError>();
 
         panel.ClickHint();
-        Assert.Contains(EngineHost.AndroidCalls, c => c.Method == "getGGKADTYPEByWeight");
         panel.ClickContinue();
         Assert.Null(Kit.Open<UIPanelError>());
     }

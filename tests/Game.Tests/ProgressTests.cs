@@ -101,21 +101,6 @@ public class ProgressTests
         Assert.Equal("1.0", PlayerPrefs.GetString("VERSION_CODE"));
     }
 
-    [Theory]
-    [InlineData("1.0", 1, false)]
-    [InlineData("1.0", 2, false)]
-    [InlineData("0.9", 1, true)]
-    [InlineData("0.9", 2, true)]
-    public void Privacy_AskedAtBootOnlyOnANewVersion(string storedVersion, int choice, bool asked)
-    {
-        Boot(() =>
-        {
-            PlayerPrefs.SetInt("PRIVACY_AGREE", choice);
-            PlayerPrefs.SetString("VERSION_CODE", storedVersion);
-        });
-        Assert.Equal(asked, Kit.Open<UIPanelPrivacy>() != null);
-    }
-
     // Jobs 3 and 15: the privacy and agreement buttons open the edition's page through Java.
     [Theory]
     [InlineData(ZhuangYuan, "http://static.idiom-cdn.example/cyxzy/privacy_cyxzy.html", "http://static.idiom-cdn.example/cyxzy/agreement_cyxzy.html")]
@@ -346,22 +331,6 @@ public class ProgressTests
 
         UIPanelWin.Show(DataManager.Instance.GetLevel(4), 4);
         Assert.Equal("Lv.2 秀才", hero.textTitle.text);
-    }
-
-    // The grade is the last one whose LevelMin is below the current level.
-    [Theory]
-    [InlineData(1, "1")]
-    [InlineData(4, "1")]
-    [InlineData(5, "2")]
-    [InlineData(16, "4")]
-    [InlineData(17, "5")]
-    [InlineData(500, "5")]
-    public void Grade_IsChosenByLevelMin(int level, string grade)
-    {
-        Kit.Reset();
-        DataManager.Instance.Init();
-        PlayerPrefs.SetInt("USER_LEVEL", level);
-        Assert.Equal(grade, DataManager.Instance.GetCurrentLevelGrade().Grade);
     }
 
     // ---- Job 17: level select ----

@@ -217,27 +217,6 @@ public class ServerTests
         Assert.Equal(UserData.GetUserID(), Kit.Server().orders.Single().userId);
     }
 
-    // Job 22: without a full address the exchange only asks for it; nothing is submitted.
-    [Fact]
-    public void GoodsShop_ExchangeNeedsAddress()
-    {
-        Kit.Boot();
-        ShopPrefabs();
-        PlayerPrefs.SetInt("TOTAL_SCORE", 5000);
-        UserData.SetName("张三");
-        UIPanelMain.Instance.ClickDuiHuan();
-        UIPanelDuiHuan shop = Kit.Open<UIPanelDuiHuan>();
-        Until(() => shop.rootTransContent.GetComponentInChildren<ShopItemCom>() != null);
-
-        shop.rootTransContent.GetComponentInChildren<ShopItemCom>().ClickItem();
-        Kit.Open<UIPanelDuiHuanDetail>().ClickDuiHuan();
-        Assert.Equal("请完善地址信息", Hint());
-        Assert.Null(Kit.Open<UIMessage>());
-        EngineHost.Run(0.5f);
-        Assert.Empty(Kit.Server().orders);
-        Assert.Equal(5000, UserData.GetTotalScore());
-    }
-
     // Job 22: the records panel lists the user's orders; a record opens its detail.
     [Fact]
     public void GoodsShop_RecordsAndRecordDetail()

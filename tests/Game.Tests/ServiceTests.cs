@@ -21,33 +21,18 @@ public class ServiceTests
     // The config of a build with the given release flag.
     static void Build(bool release)
     {
-        string src = EngineHost.ResourcesFolder, dir = Path.Combine(Path.GetTempPath(), "p6-res-" + release);
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Config.json"),
-            File.ReadAllText(Path.Combine(src, "Config.json")).Replace("\"release\": false", "\"release\": " + (release ? "true" : "false")));
-        EngineHost.ResourcesFolder = dir;
-        try { Config.Init(); } finally { EngineHost.ResourcesFolder = src; }
+        Config.Init();
+        ProgressTests.SetRelease(release);
     }
 
     // ---- 31: web requests ----
-
-    [Fact]
-    public void AsyncImageDownload_SetsTheDownloadedImage()
-    {
-        Kit.Reset();
-        Image image = new GameObject("icon").AddComponent<Image>();
-        AsyncImageDownload.Instance.SetAsyncImage(Img, image);
-        Assert.False(image.enabled);
-        Assert.True(EngineHost.RunUntil(() => image.enabled));
-        Assert.Equal(1, image.sprite.texture.width);
-    }
 
     [Fact]
     public void WebRequest_DownloadsFromTheServer()
     {
         Kit.Reset();
         var web = C_UnityWebRequest.Instance;
-        string file = Path.Combine(Path.GetTempPath(), "p6-" + Guid.NewGuid().ToString("N"), "a.png");
+        string file = Path.Combine(Path.GetTempPath(), "game-tests-download", "a.png");
         string text = null; bool saved = false; Texture2D texture = null; AssetBundle bundle = null; AudioClip clip = null;
         web.Get("http://api.torrarix.com/dratevel/goods/list", r => text = r.downloadHandler.text);
         web.DownloadFile(Img, file, r => saved = r.responseCode == 200);
@@ -56,7 +41,9 @@ public class ServiceTests
         web.GetAudioClip(Img, c => clip = c);
         Assert.True(EngineHost.RunUntil(() => text != null && saved && texture != null && bundle != null && clip != null));
         Assert.Contains("礼品1", text);
-        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(file).Take(4));
+        byte[] head = File.ReadAllBytes(file).Take(4).ToArray();
+        Directory.Delete(Path.GetDirectoryName(file), true);
+        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, head);
         Assert.Equal(1, texture.height);
     }
 

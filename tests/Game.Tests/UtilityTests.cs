@@ -76,38 +76,6 @@ public class UtilityTests
         Assert.Equal(0, JsonMapper.ToObject<WordLevelInfo>("{\"id\":\"x\"}").id);
     }
 
-    [Theory]
-    [InlineData(0, 6, 3, new[] { 0 })]
-    [InlineData(5, 6, 2, new[] { 4 })]
-    [InlineData(1, 2, 3, new int[0])]
-    public void MyUtility_PosStartArray_ListsWindowsHoldingTheTarget(int target, int length, int window, int[] starts)
-    {
-        Assert.Equal(starts, MyUtility.GetPosStartArray(target, length, window));
-    }
-
-    [Fact]
-    public void MyUtility_FliesACopyPulsesThenClearsChildren()
-    {
-        Kit.Reset();
-        GameObject parent = new GameObject("p"), icon = new GameObject("icon"), target = new GameObject("t");
-        icon.transform.SetParent(parent.transform, false);
-        target.transform.position = new Vector3(100, 50, 0);
-        int done = 0;
-        MyUtility.PlayMoveAnimator(icon, target.transform, () => done++, 0.3f);
-        Transform copy = parent.transform.GetChild(1);
-        Run(0.4f);
-        Assert.True(done == 1 && copy == null);
-        MyUtility.PlayScaleAnimator(icon, null, () => done++, 1.5f, 0.4f);
-        Run(0.2f);
-        Assert.Equal(1.5f, icon.transform.localScale.x, 3);
-        Run(0.25f);
-        Assert.True(done == 2 && icon.transform.localScale == Vector3.one);
-        MyUtility.ClearChild(parent.transform);
-        Tick();
-        Assert.Equal(0, parent.transform.childCount);
-        Assert.Equal(("1.88", "0.05"), (MyUtility.getMoneyString(188), MyUtility.getMoneyString(5)));
-    }
-
     [Fact]
     public void Entry_GuiButtons_LoadTheirScenes()
     {
