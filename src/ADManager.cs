@@ -17,6 +17,10 @@ public class ADManager
     /// asked for.
     /// </summary>
     public static int type = -1;
+    /// <summary>
+    /// The network that showed the bottom banner, so HideBanner hides it there.
+    /// </summary>
+    static int bannerType = -1;
 
 
     /// <summary>
@@ -44,9 +48,10 @@ public class ADManager
         if (SettingsData.IsDebug()) {
             return;
         }
-        // Refreshes the network on every call and also pushes it to the Java side, so HideBanner
-        // afterwards targets the same network.
+        // Refreshes the network on every call and also pushes it to the Java side; bannerType
+        // keeps it for HideBanner.
         type = GetBottomBannerType();
+        bannerType = type;
         string codeId = Config.GetConfig("csjBannerID", "");
         if (getType() == TYPE_GDT)
         {
@@ -75,12 +80,12 @@ public class ADManager
         if (SettingsData.IsDebug()) {
             return;
         }
-        // Uses whatever type was stored last; if ShowRewardVideo ran in between, this may hide a
-        // different network than the one that showed the banner.
-        if (getType() == TYPE_GDT)
+        // Hides on the network that showed the banner, even if ShowRewardVideo picked another
+        // one since.
+        if (bannerType == TYPE_GDT)
         {
             GDTCom.GetInstance().HideBannerExpress();
-        }else if (getType() == TYPE_WELDERIA)
+        }else if (bannerType == TYPE_WELDERIA)
         {
             WeldeRiaCom.GetInstance().HideBannerExpress();
         }

@@ -65,12 +65,13 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// request whatever the outcome, so callers must check it for errors.
     /// </summary>
     private IEnumerator _DownloadFile(string url, string downloadFilePathAndName, Action<UnityWebRequest> actionResult) {
-        UnityWebRequest www = new UnityWebRequest(url,UnityWebRequest.kHttpVerbGET);
-        www.downloadHandler = new DownloadHandlerFile(downloadFilePathAndName);
-        yield return www.SendWebRequest();
-        if (actionResult != null)
-        {
-            actionResult(www);
+        using (UnityWebRequest www = new UnityWebRequest(url,UnityWebRequest.kHttpVerbGET)) {
+            www.downloadHandler = new DownloadHandlerFile(downloadFilePathAndName);
+            yield return www.SendWebRequest();
+            if (actionResult != null)
+            {
+                actionResult(www);
+            }
         }
     }
 
@@ -79,18 +80,19 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// callback gets null on any network or HTTP error.
     /// </summary>
     private IEnumerator _GetTexture(string url, Action<Texture2D> actionResult) {
-        UnityWebRequest www = new UnityWebRequest(url);
-        DownloadHandlerTexture downloadTexture = new DownloadHandlerTexture(true);
-        www.downloadHandler = downloadTexture;
-        yield return www.SendWebRequest();
-        Texture2D texture = null;
-        if (!www.isNetworkError && !www.isHttpError)
-        {
-            texture = downloadTexture.texture;
-        }
-        if (actionResult != null)
-        {
-            actionResult(texture);
+        using (UnityWebRequest www = new UnityWebRequest(url)) {
+            DownloadHandlerTexture downloadTexture = new DownloadHandlerTexture(true);
+            www.downloadHandler = downloadTexture;
+            yield return www.SendWebRequest();
+            Texture2D texture = null;
+            if (!www.isNetworkError && !www.isHttpError)
+            {
+                texture = downloadTexture.texture;
+            }
+            if (actionResult != null)
+            {
+                actionResult(texture);
+            }
         }
     }
 
@@ -98,18 +100,19 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// The callback gets null on any network or HTTP error.
     /// </summary>
     private IEnumerator _GetAssetBundle(string url, Action<AssetBundle> actionResult) {
-        UnityWebRequest www = new UnityWebRequest(url);
-        DownloadHandlerAssetBundle handler = new DownloadHandlerAssetBundle(www.url, uint.MaxValue);
-        www.downloadHandler = handler;
-        yield return www.SendWebRequest();
-        AssetBundle assetBundle = null;
-        if (!www.isNetworkError && !www.isHttpError)
-        {
-            assetBundle = handler.assetBundle;
-        }
-        if (actionResult != null)
-        {
-            actionResult(assetBundle);
+        using (UnityWebRequest www = new UnityWebRequest(url)) {
+            DownloadHandlerAssetBundle handler = new DownloadHandlerAssetBundle(www.url, 0);
+            www.downloadHandler = handler;
+            yield return www.SendWebRequest();
+            AssetBundle assetBundle = null;
+            if (!www.isNetworkError && !www.isHttpError)
+            {
+                assetBundle = handler.assetBundle;
+            }
+            if (actionResult != null)
+            {
+                actionResult(assetBundle);
+            }
         }
     }
     /// <summary>
@@ -134,10 +137,11 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// The callback gets the request whatever the outcome, so callers must check it for errors.
     /// </summary>
     private IEnumerator _Post(string serverURL, List<IMultipartFormSection> lstformData, Action<UnityWebRequest> actionResult) {
-        UnityWebRequest uwr = UnityWebRequest.Post(serverURL, lstformData);
-        yield return uwr.SendWebRequest();
-        if(actionResult!=null){
-            actionResult(uwr);
+        using (UnityWebRequest uwr = UnityWebRequest.Post(serverURL, lstformData)) {
+            yield return uwr.SendWebRequest();
+            if(actionResult!=null){
+                actionResult(uwr);
+            }
         }
     }
 
@@ -148,33 +152,34 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// </summary>
     private IEnumerator _Post(string serverURL, Dictionary<String,String> formFields, Action<string,string> actionResult, Dictionary<String,String> dicHeaders=null) {
 
-        UnityWebRequest uwr = UnityWebRequest.Post(serverURL,formFields);
-        Debug.Log("11");
-        // Headers must be set before SendWebRequest, because the request no longer accepts them
-        // once it has been sent.
-        uwr.SetRequestHeader("Accept", "application/json");
-        if(dicHeaders!=null && dicHeaders.Count>0){
-            foreach (var item in dicHeaders)
-            {
-                Debug.Log(string.Format("key:{0}", item.Key));
+        using (UnityWebRequest uwr = UnityWebRequest.Post(serverURL,formFields)) {
+            Debug.Log("11");
+            // Headers must be set before SendWebRequest, because the request no longer accepts them
+            // once it has been sent.
+            uwr.SetRequestHeader("Accept", "application/json");
+            if(dicHeaders!=null && dicHeaders.Count>0){
+                foreach (var item in dicHeaders)
+                {
+                    Debug.Log(string.Format("key:{0}", item.Key));
 
-                byte[] b = System.Text.Encoding.UTF8.GetBytes(item.Value);
-                string s = System.Text.Encoding.UTF8.GetString(b);
+                    byte[] b = System.Text.Encoding.UTF8.GetBytes(item.Value);
+                    string s = System.Text.Encoding.UTF8.GetString(b);
 
-                uwr.SetRequestHeader(item.Key, s);
-                Debug.Log(string.Format("OK key:{0}", item.Key));
+                    uwr.SetRequestHeader(item.Key, s);
+                    Debug.Log(string.Format("OK key:{0}", item.Key));
+                }
             }
-        }
-        yield return uwr.SendWebRequest();
+            yield return uwr.SendWebRequest();
 
-        if(!uwr.isNetworkError && !uwr.isHttpError){
-            Debug.Log("Post Response:" + uwr.downloadHandler.text);
-            if(actionResult!=null){
-                actionResult("", uwr.downloadHandler.text);
-            }
-        }else{
-            if(actionResult!=null){
-                actionResult(uwr.error,"{}");
+            if(!uwr.isNetworkError && !uwr.isHttpError){
+                Debug.Log("Post Response:" + uwr.downloadHandler.text);
+                if(actionResult!=null){
+                    actionResult("", uwr.downloadHandler.text);
+                }
+            }else{
+                if(actionResult!=null){
+                    actionResult(uwr.error,"{}");
+                }
             }
         }
     }
@@ -183,20 +188,21 @@ public class C_UnityWebRequest : MonoBehaviour {
     /// The callback gets true unless a network or HTTP error occurred.
     /// </summary>
     private IEnumerator _UploadByPut(string url, byte[] contentBytes, Action<bool> actionResult, string contentType = "application/octet-stream") {
-        UnityWebRequest uwr = new UnityWebRequest(url, UnityWebRequest.kHttpVerbPUT);
-        var uploadHandler = new UploadHandlerRaw(contentBytes);
-        uploadHandler.contentType = contentType;
-        uwr.uploadHandler = uploadHandler;
-        
-        yield return uwr.SendWebRequest();
-        bool bSuccess = true;
-        if (uwr.isNetworkError || uwr.isHttpError)
-        {
-            bSuccess = false;
-        }
-        if (actionResult != null)
-        {
-            actionResult(bSuccess);
+        using (UnityWebRequest uwr = new UnityWebRequest(url, UnityWebRequest.kHttpVerbPUT)) {
+            var uploadHandler = new UploadHandlerRaw(contentBytes);
+            uploadHandler.contentType = contentType;
+            uwr.uploadHandler = uploadHandler;
+            
+            yield return uwr.SendWebRequest();
+            bool bSuccess = true;
+            if (uwr.isNetworkError || uwr.isHttpError)
+            {
+                bSuccess = false;
+            }
+            if (actionResult != null)
+            {
+                actionResult(bSuccess);
+            }
         }
     }
 }

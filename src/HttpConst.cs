@@ -6,7 +6,7 @@ using UnityEngine;
 public class HttpConst
 {
     public const string SALT = "ipm";
-    public const string URL_ROOT = "http://ipmapi.example/v1";
+    public const string URL_ROOT = "https://ipmapi.example/v1";
 
     //login
     public const string WX_LOGIN = "/user/login/";

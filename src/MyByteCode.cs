@@ -81,6 +81,7 @@ public class MyByteCode : MonoBehaviour {
     hasShowBanner=false;
 
     private string lastBannerCodeId = "";
+    private string lastNativeBannerCodeId = "";
     /// <summary>
     /// When true, each Load drops any ad already held and the listener shows the new ad as soon as
     /// it arrives. When false, a Load is refused while an ad is still held, and the caller must
@@ -109,7 +110,7 @@ public class MyByteCode : MonoBehaviour {
         }
         // Stored before the request so that LoadNativeNannerAdLast can repeat this code id even if
         // the load fails.
-        lastBannerCodeId = codeId;
+        lastNativeBannerCodeId = codeId;
         AdSlot adSlot = new AdSlot.Builder()
             .SetCodeId(codeId) //广告位id,测试id
             .SetSupportDeepLink(true)//设置是否支持DeepLink
@@ -145,9 +146,9 @@ public class MyByteCode : MonoBehaviour {
     /// </summary>
     public void LoadNativeNannerAdLast()
     {
-        if (!String.IsNullOrEmpty(lastBannerCodeId))
+        if (!String.IsNullOrEmpty(lastNativeBannerCodeId))
         {
-            LoadNativeNannerAd(lastBannerCodeId);
+            LoadNativeNannerAd(lastNativeBannerCodeId);
         }
     }
     /// <summary>
@@ -345,6 +346,18 @@ public class MyByteCode : MonoBehaviour {
     /// <param name="codeId"></param>
     public void LoadFullScreenVideoAd(String codeId)
     {
+        if (bAutoPlay)
+        {
+            CloseFullScreenVideoAd();
+        }
+        else
+        {
+            if (fullScreenVideoAd != null)
+            {
+                Debug.LogError("广告已经加载");
+                return;
+            }
+        }
         AdSlot adSlot = new AdSlot.Builder()
             .SetCodeId(codeId) //广告位id,测试id
             .SetSupportDeepLink(true)//设置是否支持DeepLink

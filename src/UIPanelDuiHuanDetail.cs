@@ -113,7 +113,7 @@ public class UIPanelDuiHuanDetail : MonoBehaviour
         {
             if (act == UIMessage.OK)
             {
-                string url = "http://api.torrarix.com/dratevel/order/submit";
+                string url = "https://api.torrarix.com/dratevel/order/submit";
                 Dictionary<string, System.Object> dic = new Dictionary<string, System.Object>();
                 dic.Add("userId", SystemInfo.deviceUniqueIdentifier.Replace("-", ""));
                 dic.Add("productId", mShopItem.id.ToString());

@@ -214,6 +214,8 @@ namespace UnityEngine
         public static bool QuitCalled { get; internal set; }
         public static string LoadedLevel { get; internal set; }
         public static List<AndroidCall> AndroidCalls { get; } = new List<AndroidCall>();
+        /// <summary>A root the device trusts besides the system's, as an installed CA certificate (kept by Reset).</summary>
+        public static System.Security.Cryptography.X509Certificates.X509Certificate2 TrustedCertificate { get; set; }
 
         public static void Reset()
         {

@@ -21,6 +21,7 @@ public static class Kit
     static Kit()
     {
         HttpClient.DefaultProxy = new WebProxy(GameServerHost.Url(server));
+        EngineHost.TrustedCertificate = GameServerHost.Certificate;
     }
 
     // Every static of the game and of the replaced libraries, as a fresh run of the app has it.

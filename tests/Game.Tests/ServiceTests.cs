@@ -70,9 +70,9 @@ public class ServiceTests
         Kit.Reset();
         var web = C_UnityWebRequest.Instance;
         string login = null, ok = null, failed = null;
-        web.Post("http://ipmapi.example/v1/user/login", new List<IMultipartFormSection> { new MultipartFormDataSection("code", "wx7") },
+        web.Post("https://ipmapi.example/v1/user/login", new List<IMultipartFormSection> { new MultipartFormDataSection("code", "wx7") },
             r => login = r.downloadHandler.text);
-        web.Post("http://ipmapi.example/v1/balance/query_balance", new Dictionary<string, string> { ["a"] = "1" },
+        web.Post("https://ipmapi.example/v1/balance/query_balance", new Dictionary<string, string> { ["a"] = "1" },
             (error, body) => ok = error + "|" + body, new Dictionary<string, string> { ["userId"] = "u9" });
         web.Post(Missing, new Dictionary<string, string>(), (error, body) => failed = error + "|" + body);
         Assert.True(EngineHost.RunUntil(() => login != null && ok != null && failed != null));
@@ -156,6 +156,20 @@ public class ServiceTests
         EngineHost.Pause(false);
         Assert.Equal(2, Calls("showBanner").Count);
         Assert.Equal(2, Calls("hideBanner").Count);
+    }
+
+    // A reward video weighted to another network in between: the banner is still hidden where it shows.
+    [Fact]
+    public void Ads_HideBanner_HidesItOnTheNetworkThatShowedIt()
+    {
+        Kit.Reset();
+        Build(true);
+        Weights(2, 1);
+        ADManager.ShowBanner();
+        ADManager.ShowRewardVideo(ADConst.HINT_CODE_ID, 5, "hint", null);
+        ADManager.HideBanner();
+        EngineHost.Pause(false);
+        Assert.Single(Calls("showBanner"));
     }
 
     [Fact]
