@@ -54,6 +54,7 @@ public class Events
         public static string EVENT_UI_MAIN_CLICK_SIGN = "EVENT_UI_MAIN_CLICK_SIGN";
         public static string EVENT_UI_MAIN_CLICK_ADD_ENERGY = "EVENT_UI_MAIN_CLICK_ADD_ENERGY";
         public static string EVENT_UI_MAIN_CLICK_SETTING = "EVENT_UI_MAIN_CLICK_SETTING";
+        public static string EVENT_UI_SETTING_CLICK_SHARE = "EVENT_UI_SETTING_CLICK_SHARE";
 
         public static string EVENT_UI_ENERGY_CLICK_GET = "EVENT_UI_ENERGY_CLICK_GET";
         public static string EVENT_UI_ENERGY_CLICK_CLOSE = "EVENT_UI_ENERGY_CLICK_CLOSE";

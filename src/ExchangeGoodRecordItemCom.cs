@@ -36,7 +36,8 @@ public class ExchangeGoodRecordItemCom : MonoBehaviour
 
     //点击跳转到详情界面
     public void ClickShowDetail() {
-        UIPanelExchangeDetail uIPanelExchangeDetail = UIManager.OpenUI("PanelExchangeDetail", false).GetComponent<UIPanelExchangeDetail>();
+        GameObject panel = UIManager.OpenUI("PanelExchangeDetail", false);
+        UIPanelExchangeDetail uIPanelExchangeDetail = panel != null ? panel.GetComponent<UIPanelExchangeDetail>() : null;
         if (uIPanelExchangeDetail!=null)
         {
             uIPanelExchangeDetail.SetExchangeRecord(mExchangeRecord);

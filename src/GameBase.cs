@@ -32,11 +32,14 @@ public class GameBase : MonoBehaviour
     }
 
     /// <summary>
-    /// showOK is not read; the OK effect always plays.
+    /// showOK false skips the OK effect, for a caller that has played it already.
     /// </summary>
     public void ShowWin(GameObject obj,float delay = 0.8f,bool showOK = true)
     {
-        UIPanelGame.Instance.PlayOK(obj.transform.position);
+        if (showOK)
+        {
+            UIPanelGame.Instance.PlayOK(obj.transform.position);
+        }
         LeanTween.delayedCall(delay, () =>
         {
             UIPanelWin.Show(levelInfo, curLevel);

@@ -42,8 +42,8 @@ public class TransGoodItemCom : MonoBehaviour
 
     public void ClickShowDetail()
     {
-        UIPanelExchangeDetailOnline exchangeDetail = UIManager.OpenUI("PanelExchangeDetail", false)
-            .GetComponent<UIPanelExchangeDetailOnline>();
+        GameObject panel = UIManager.OpenUI("PanelExchangeDetail", false);
+        UIPanelExchangeDetailOnline exchangeDetail = panel != null ? panel.GetComponent<UIPanelExchangeDetailOnline>() : null;
         if (exchangeDetail != null)
         {
             exchangeDetail.SetExchangeRecord(mGoodTransEntity);

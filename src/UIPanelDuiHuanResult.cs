@@ -28,7 +28,7 @@ public class UIPanelDuiHuanResult : MonoBehaviour
         string url = "http://api.torrarix.com/dratevel/order/list";
         Dictionary<string, System.Object> dic = new Dictionary<string, System.Object>();
         dic.Add("userId", UserData.GetUserID());
-        dic.Add("ts", new DateTime());
+        dic.Add("ts", DateTime.Now);
         MyHttpClient.Get(url, dic, (ret, response) =>
         {
             mGetExchangeRecordsResp = LitJson.JsonMapper.ToObject<GetExchangeRecordsResp>(response);

@@ -11,6 +11,7 @@ public class UIPanelMain : UIPanelBase
 
     public GameObject objEnergy;
     public GameObject objEnergyBtn;
+    bool isStarting;
 
     /// <summary>
     /// Local user data and ad switch list load before any Start, so other panels can read them.
@@ -50,13 +51,19 @@ public class UIPanelMain : UIPanelBase
     {
         // One energy is spent before the fly animation; the level loads only after the 0.5s
         // animation ends.
+        // Taps during the animation are ignored, so one start costs one energy.
+        if (isStarting)
+        {
+            return;
+        }
         int energy = UserData.GetEnergy();
         if (energy > 0)
         {
             UserData.RemoveEnergy(1);
-            // Energy is taken at once, so repeated taps during the animation each cost energy.
+            isStarting = true;
             MyUtility.PlayMoveAnimator(objEnergy, objEnergyBtn.transform, () =>
             {
+                isStarting = false;
                 GameManager.Instance.LoadLevel(UserData.GetCurrentLevel());
             }, 0.5f);
             TalkingDataAPI.getInstance().SendEvent(Events.EVENT_UI_MAIN_CLICK_STARTGAME, 1);

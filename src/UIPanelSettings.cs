@@ -138,7 +138,7 @@ public class UIPanelSettings : UIPanelBase
         {
             jc.CallStatic("share", "快来一起玩");
         }
-        TalkingDataAPI.getInstance().SendEvent(Events.EVENT_UI_MAIN_CLICK_START_CMGAME, 1);
+        TalkingDataAPI.getInstance().SendEvent(Events.EVENT_UI_SETTING_CLICK_SHARE, 1);
     }
 
     //用户协议

@@ -80,8 +80,8 @@ public class UIPanelTask : MonoBehaviour
     public void ClickGetRewordOnce()
     {
         ADManager.ShowRewardVideo("", 0, "", (int i, string s) => {
-            // signNum indexes arrayDayReard, so it must stay below 7; the reset in OnEnable keeps
-            // it there.
+            // signNum indexes arrayDayReard, so it must stay below 7; the button stays hidden after
+            // the seventh day, and the reset in OnEnable on a later day keeps it there.
             UserData.AddEnergy(arrayDayReard[signNum]);
             signNum++;
             signData = today;
@@ -125,13 +125,12 @@ public class UIPanelTask : MonoBehaviour
     {
         today = System.DateTime.Now;
         signData = System.DateTime.Parse(GetSignData());
-        System.TimeSpan timeNow = new System.TimeSpan(today.Ticks);
-        System.TimeSpan timeSpent = new System.TimeSpan(signData.Ticks);
+        System.TimeSpan timeNow = new System.TimeSpan(today.Date.Ticks);
+        System.TimeSpan timeSpent = new System.TimeSpan(signData.Date.Ticks);
         System.TimeSpan dateSpan = timeNow.Subtract(timeSpent).Duration();
         signNum = GetSignNum();
-        // Resets after seven sign-ins or a gap of more than one whole day, e.g. 47 hours still
-        // counts as 1 day.
-        if (signNum >= 7 || dateSpan.Days > 1)
+        // Resets after seven sign-ins once that day is over, or when a calendar day was missed.
+        if ((signNum >= 7 && !IsOneDay(signData, today)) || dateSpan.Days > 1)
         {
             return true;
         }

@@ -17,10 +17,12 @@ public class UIPanelWebview : MonoBehaviour
     {
         // The page opens through a static call on an Android Java class rather than through this
         // panel. It always returns null, so callers get no panel object back.
-        AndroidJavaClass up = new AndroidJavaClass("com.pelviza.utils.UtilSystem");
-        if (up != null)
+        using (AndroidJavaClass up = new AndroidJavaClass("com.pelviza.utils.UtilSystem"))
         {
-            up.CallStatic("startWebView", url);
+            if (up != null)
+            {
+                up.CallStatic("startWebView", url);
+            }
         }
         //返回为空
         return null;

@@ -136,11 +136,11 @@ public class UserData
 	}
 	public static void AddTotalScore (int score) 
     {
-        // On ZhuangYuan only positive amounts reach the server, and the stored total changes only
-        // when the reply arrives; zero or negative amounts just refresh the UI.
+        // On ZhuangYuan the amount goes to the server, and the stored total changes only when the
+        // reply arrives; zero just refreshes the UI.
         if (SettingsData.IsProductionZhuangYuan())
         {
-            if (score > 0)
+            if (score != 0)
             {
                 HttpConst.AddBalance("6010", score, 0, (s, s1) =>
                 {
@@ -168,10 +168,14 @@ public class UserData
         }
     }
     /// <summary>
-    /// This always uses local prefs, even on ZhuangYuan, where the total that is shown comes from
-    /// the server record.
+    /// On ZhuangYuan the total is the server record, so the amount is taken there.
     /// </summary>
     public static void RemoveTotalScore(int score) {
+        if (SettingsData.IsProductionZhuangYuan())
+        {
+            AddTotalScore(-score);
+            return;
+        }
         int sorceOld = GetTotalScore();
         int sorceNew = sorceOld - score;
         PlayerPrefs.SetInt("TOTAL_SCORE", sorceNew > 0 ? sorceNew : 0);

@@ -487,7 +487,9 @@ public class PlayingTests
 
         box.ClickOK();
         Assert.Equal("正在去往应用市场...", Kit.Open<UIHintMessage>()?.textHint.text);
-        AssertWin("谢谢你的鼓励！");
+        EngineHost.Run(0.6f);
+        Assert.False(Game.objOK.activeSelf);
+        Assert.Equal("谢谢你的鼓励！", Kit.Open<UIPanelWin>()?.textWinTalk.text);
     }
 
     [Fact]

@@ -280,6 +280,11 @@ public class ProgressTests
         Assert.True(EngineHost.RunUntil(() => PlayerPrefs.GetInt("TOTAL_SCORE", 0) == 1000 + score));
         Assert.Equal(1000 + score, user.pointBalance);
 
+        UserData.CheckNeedRevertTotalScore(1);
+        Assert.True(EngineHost.RunUntil(() => user.pointBalance == 1000));
+        UserData.RemoveTotalScore(400);
+        Assert.True(EngineHost.RunUntil(() => UserData.GetTotalScore() == 600));
+
         UIPanelWin.Show(DataManager.Instance.GetLevel(1), 1);
         Assert.True(EngineHost.RunUntil(() => user.remark.rank == 2));
         Assert.Equal(2, UserData.GetCurrentLevel());
@@ -412,16 +417,17 @@ public class ProgressTests
         Assert.False(OpenTask(Kit.Open<UIPanelMain>()).btnSign.gameObject.activeSelf);
     }
 
-    // The seventh day's reward restarts the week at once (the panel redraws through its reset).
+    // The seventh day's reward keeps the week done until tomorrow, when it starts again.
     [Fact]
-    public void Task_SeventhDay_GivesThree_ThenTheWeekStartsAgain()
+    public void Task_SeventhDay_GivesThree_ThenTheWeekStartsAgainTomorrow()
     {
         var task = OpenTask(BootTask(6, 1));
         task.ClickGetRewordOnce();
 
         Assert.Equal(2 + 3, Energy);
-        Assert.Equal(0, DaysDone(task));
-        Assert.False(PlayerPrefs.HasKey("signNum"));
+        Assert.Equal(7, DaysDone(task));
+        Assert.False(task.btnSign.gameObject.activeSelf);
+        Assert.Equal(7, PlayerPrefs.GetInt("signNum"));
     }
 
     // Signed today: hidden; yesterday: kept; a missed day or a full week: back to day one.

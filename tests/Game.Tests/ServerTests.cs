@@ -341,6 +341,16 @@ public class ServerTests
             new[] { detail.textTitle.text, detail.textDetail.text, detail.textPrice.text, detail.textExpressInfo.text, detail.textExchangeTime.text });
     }
 
+    // Jobs 22 and 23: a record whose detail panel can't be opened does nothing.
+    [Fact]
+    public void RecordItems_WithoutTheDetailPanel_DoNothing()
+    {
+        Kit.Boot();
+        new GameObject("record").AddComponent<TransGoodItemCom>().ClickShowDetail();
+        new GameObject("record").AddComponent<ExchangeGoodRecordItemCom>().ClickShowDetail();
+        Assert.False(UIManager.HasUIPanel("PanelExchangeDetail"));
+    }
+
     // Job 23: with no records the panel shows its empty hint.
     [Fact]
     public void GoodsShopOnline_NoRecordsShowsHint()

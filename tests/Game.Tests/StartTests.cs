@@ -113,7 +113,7 @@ public class StartTests
         Assert.True(IsOpen("PanelMain"));
     }
 
-    // Job 4
+    // Job 4: a second tap during the flight is ignored.
     [Fact]
     public void StartGameSpendsEnergyFliesIconThenLoadsCurrentLevel()
     {
@@ -127,6 +127,7 @@ public class StartTests
 
         main.ClickStartGame();
         EngineHost.Run(0.2f);
+        main.ClickStartGame();
 
         Assert.Equal(1, UserData.GetEnergy());
         Assert.Equal(2, main.transform.Cast<Transform>().Count(t => t.name.StartsWith("objEnergy") && !t.name.StartsWith("objEnergyBtn")));
