@@ -47,9 +47,9 @@ public class GoldAddAni2 : GoldAddAni1
                 spline.Add(posPar);
                 spline.Add(posPar);
             }
-            // The apex sits 100 units above the start and shifts toward the target by at most 50;
-            // the start point is used here even when transStart is null.
-            spline.Add(new Vector3(posStart.x + getDirect(posEnd.x, posStart.x), posStart.y + 100, posStart.z));
+            // The apex sits 100 units above the spline's start and shifts toward the target by at
+            // most 50.
+            spline.Add(new Vector3(spline[0].x + getDirect(posEnd.x, spline[0].x), spline[0].y + 100, spline[0].z));
             spline.Add(posEnd);
             spline.Add(posEnd);
 
@@ -99,7 +99,7 @@ public class GoldAddAni2 : GoldAddAni1
     /// </summary>
     float getDirect(float pos1X, float pos2X)
     {
-        float diff = pos1X - pos2X;
+        float diff = (pos1X - pos2X) / 2;
         if(diff < -50)
         {
             return -50;
@@ -107,6 +107,6 @@ public class GoldAddAni2 : GoldAddAni1
         {
             return 50;
         }
-        return diff / 2;
+        return diff;
     }
 }

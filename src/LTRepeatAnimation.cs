@@ -34,6 +34,7 @@ public class LTRepeatAnimation : LTBaseAnimation
             }
             else
             {
+                repeatCount = 0;
                 finishCallback();
             }
         }

@@ -167,12 +167,12 @@ public class LTTween : MonoBehaviour
 			.setEase(item._animType)
 			.setDelay(item._fDelay)
 			.setOnComplete(delegate { 
+				// Cleared before the listeners, so a listener that restarts this same item keeps
+				// the descriptor of the new run.
+				item._ltDescr = null;
 				if(null != _OnComplete) {
 					_OnComplete.Invoke(item);
 				}
-				// This runs after the listeners. If a listener restarts this same item, the
-				// descriptor stored by that call is cleared here too.
-				item._ltDescr = null;
 			})
 			.setOnStart(delegate {
 				if(null != _OnStart) {
@@ -256,11 +256,19 @@ public class LTTween : MonoBehaviour
 
 		switch(item._mode_alpha) {
 		case LTTween.LTAlphaMode.alpha_RectTransform:
-		case LTTween.LTAlphaMode.alphaText_RectTransform:
 			{
 				RectTransform rect = item._gameobject.GetComponent<RectTransform>();
 				if(null != rect) {
 					ltDescr = LeanTween.alpha(rect, item._fValue, item._fTime);
+				}
+			}
+			break;
+
+		case LTTween.LTAlphaMode.alphaText_RectTransform:
+			{
+				RectTransform rect = item._gameobject.GetComponent<RectTransform>();
+				if(null != rect) {
+					ltDescr = LeanTween.alphaText(rect, item._fValue, item._fTime);
 				}
 			}
 			break;

@@ -46,7 +46,7 @@ public class MyRandom<T>
         }
 
         //交换足够多的次数
-        Random rd = new Random(DateTime.Now.Millisecond);
+        Random rd = new Random(Guid.NewGuid().GetHashCode());
         for (int i = 0; i < tmpObj.Length; i++)
         {
             //随机生成两个索引位置

@@ -35,18 +35,18 @@ public class UIFadeAnimation : MonoBehaviour
 
     private void OnEnable()
     {
-        // The tween result is never stored, so this check always passes and OnDisable never
-        // cancels the fade.
+        // The running fade is kept, so OnDisable can cancel it.
         if (_descr == null)
         {
             bgImage.color = RGBToColor(bgImage.color.r, bgImage.color.g, bgImage.color.b, fromAlpha);
 
-            LeanTween.value(fromAlpha, targetAlpha, playDuration)
+            _descr = LeanTween.value(fromAlpha, targetAlpha, playDuration)
                 .setDelay(delayTime)
                 .setOnUpdate((value) =>
             {
                 bgImage.color = RGBToColor(bgImage.color.r, bgImage.color.g, bgImage.color.b, value);
             }).setOnComplete(()=> {
+                _descr = null;
                 Debug.Log("bgcolor on last:" + bgImage.color);
             });
         }
@@ -70,7 +70,7 @@ public class UIFadeAnimation : MonoBehaviour
     Color RGBToColor(float r, float g, float b, float a)
     {
         // Each channel at or below 1 is taken as 0..1, larger ones are divided by 255; alpha 216
-        // gives about 0.85, but an alpha of exactly 1 also becomes 1/255.
-        return new Color((r <= 1) ? r : (r / 255f), (g <= 1) ? g : (g / 255f), (b <= 1) ? b : (b / 255f), a < 1 ? a : (a / 255));
+        // gives about 0.85.
+        return new Color((r <= 1) ? r : (r / 255f), (g <= 1) ? g : (g / 255f), (b <= 1) ? b : (b / 255f), a <= 1 ? a : (a / 255));
     }
 }

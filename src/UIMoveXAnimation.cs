@@ -42,9 +42,10 @@ public class UIMoveXAnimation : MonoBehaviour
             }
             else
             {
-                // In world mode there is no jump to srcX, so this tweens to the current x and
-                // nothing visibly moves.
-                float targetX = transform.position.x;
+                // The same in world space.
+                Vector3 pos = transform.position;
+                float targetX = pos.x;
+                transform.position = new Vector3(srcX, pos.y, pos.z);
                 _descr = LeanTween.moveX(gameObject, targetX, playDuration)
                    .setDelay(delayTime).setEase(LeanTweenType.easeOutBack).setOnComplete(() => {
                        _descr = null;
@@ -63,11 +64,14 @@ public class UIMoveXAnimation : MonoBehaviour
     }
 
     /// <summary>
-    /// Overwrites _descr without cancelling, so a slide-in still running will compete with this
-    /// tween.
+    /// A slide-in still running is cancelled first, so only this tween moves the object.
     /// </summary>
     public void Close(System.Action actionEnd)
     {
+        if (_descr != null)
+        {
+            LeanTween.cancel(_descr.id);
+        }
         if(bLocal)
         {
             Vector3 startPos = transform.localPosition;

@@ -36,10 +36,9 @@ public class UIScaleAnimatoion : MonoBehaviour
             // This Vector3 constructor sets z to 0 for the starting scale.
             transform.localScale = new Vector3(fromScale, fromScale);
             _descr = LeanTween.scale(transform as RectTransform, new Vector3(targetScale, targetScale, 1f), playDuration)
-                .setDelay(delayTime).setEase(LeanTweenType.easeOutBack).setOnComplete(()=> {
-                    _descr = null;
-                })
+                .setDelay(delayTime).setEase(LeanTweenType.easeOutBack)
                 .setOnComplete(()=> {
+                    _descr = null;
                     //使用最终的尺寸
                     transform.localScale = new Vector3(targetScale, targetScale, 1f);
                 });

@@ -71,6 +71,7 @@ public static class LeanTween
 
     public static LTDescr alpha(GameObject gameObject, float to, float time) { return image(gameObject, c => new Color(c.r, c.g, c.b, to), time); }
     public static LTDescr alpha(RectTransform rectTrans, float to, float time) { return alpha(rectTrans.gameObject, to, time); }
+    public static LTDescr alphaText(RectTransform rectTrans, float to, float time) { Text t = rectTrans.GetComponent<Text>(); return col(rectTrans.gameObject, () => t.color, c => t.color = c, c => new Color(c.r, c.g, c.b, to), time); }
     public static LTDescr alphaCanvas(CanvasGroup canvasGroup, float to, float time) { return num(canvasGroup.gameObject, () => canvasGroup.alpha, v => canvasGroup.alpha = v, to, time); }
     public static LTDescr color(GameObject gameObject, Color to, float time) { return image(gameObject, c => to, time); }
     public static LTDescr color(RectTransform rectTrans, Color to, float time) { return color(rectTrans.gameObject, to, time); }

@@ -73,9 +73,19 @@ public class ComponentTests
         var child = new LTSequenceAnimation();
         child.addAnim(new LTDelayAnimation(Obj("o"), 0.25f));
         child.addAnim(new LTCallbackAnimation(() => n++));
-        new LTRepeatAnimation(child, count) { _finishCallBackForUser = () => done = true }.play();
+        var repeat = new LTRepeatAnimation(child, count) { _finishCallBackForUser = () => done = true };
+        repeat.play();
         Run(1.1f);
         Assert.Equal((plays, finished), (n, done));
+        if (finished)
+        {
+            // Played again, the used-up count plays the child once each time.
+            repeat.play();
+            Run(0.3f);
+            repeat.play();
+            Run(0.6f);
+            Assert.Equal(plays + 2, n);
+        }
     }
 
     [Theory]
@@ -124,9 +134,10 @@ public class ComponentTests
     [InlineData(LTCoordMode.Local, "(11.0, 4.0, 20.0)", LTVector3Mode.Y)]
     [InlineData(LTCoordMode.AppendWorld, "(11.0, 2.0, 25.0)", LTVector3Mode.Z)]
     [InlineData(LTCoordMode.AppendLocal, "(14.0, 6.0, 25.0)")]
-    [InlineData(LTAlphaMode.alpha_RectTransform, "0.25 1.00")]
-    [InlineData(LTAlphaMode.alpha_GameObject, "0.25 1.00")]
-    [InlineData(LTAlphaMode.alphaCanvas_CanvasGroup, "1.00 0.25")]
+    [InlineData(LTAlphaMode.alpha_RectTransform, "0.25 1.00 1.00")]
+    [InlineData(LTAlphaMode.alpha_GameObject, "0.25 1.00 1.00")]
+    [InlineData(LTAlphaMode.alphaCanvas_CanvasGroup, "1.00 0.25 1.00")]
+    [InlineData(LTAlphaMode.alphaText_RectTransform, "1.00 1.00 0.25")]
     [InlineData(LTScaleMode.scale_RectTransform, "(3.0, 4.0, 5.0)", LTVector3Mode.X)]
     [InlineData(LTScaleMode.scale_GameObject, "(1.0, 4.0, 1.0)", LTVector3Mode.Y)]
     [InlineData(LTRotateMode.rotate_RectTransform, "(0.0, 0.0, 30.0)", LTVector3Mode.X)]
@@ -165,7 +176,7 @@ public class ComponentTests
         string got = item._ltType switch
         {
             LTTweenType.Move => go.transform.position.ToString(),
-            LTTweenType.Alpha => $"{image.color.a:F2} {group.alpha:F2}",
+            LTTweenType.Alpha => $"{image.color.a:F2} {group.alpha:F2} {text.color.a:F2}",
             LTTweenType.Scale => go.transform.localScale.ToString(),
             LTTweenType.Rotate => go.transform.localEulerAngles.ToString(),
             _ => $"{image.color.g} {text.color.g}",
@@ -306,6 +317,26 @@ public class ComponentTests
         Assert.All(fx, f => Assert.True(f == null));
         Assert.InRange(least, 0.79f, 0.95f);
         Assert.True(done && bag.localScale == Vector3.one);
+    }
+
+    // With no start transform the arc begins at the effect's own place: apex 100 up, half the way across.
+    [Fact]
+    public void GoldCoins_WithoutAStart_ArcFromTheirOwnPlace()
+    {
+        Kit.Reset();
+        Obj("Effects").AddComponent<UIEffectManager>();
+        GameObject root = Obj("gold");
+        root.SetActive(false);
+        var gold = root.AddComponent<GoldAddAni2>();
+        Transform coin = Obj("coin", root.transform).transform;
+        root.transform.localPosition = V(200, -300);
+        gold.transTarget = Obj("target").transform;
+        gold.transTarget.localPosition = V(260, 300);
+        root.SetActive(true);
+        var seen = new List<Vector3>();
+        for (int i = 0; i < 25; i++) { Tick(); seen.Add(coin.localPosition); }
+        Assert.Contains(seen, p => (p - V(230, -200)).sqrMagnitude < 100f);
+        Near(V(260, 300), seen.Last());
     }
 
     [Fact]
