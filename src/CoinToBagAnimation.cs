@@ -27,7 +27,7 @@ public class CoinToBagAnimation : MonoBehaviour
         // Find returns null if no object is named exactly "Canvas", and the Instantiate call then
         // throws.
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject goCoins = Instantiate(prefabCoins, canvas.transform) as GameObject;
+        GameObject goCoins = Instantiate(prefabCoins, canvas.transform);
         GoldAddAni2 goldScrpt = goCoins.GetComponent<GoldAddAni2>();
         goldScrpt.transStart = this.transStart;
         goldScrpt.transTarget = this.transTargetBag;

@@ -129,7 +129,6 @@ public class MDCom : MonoBehaviour
     public void OnRewardComplete(IMessage message)
     {
         // The message payload is ignored; the callback only gets the values stored on this object.
-        _ = message.Data;
         if (this.actionRewardCompleted != null)
         {
             this.actionRewardCompleted(paramRewardInt, paramRewardString);

@@ -9,10 +9,9 @@ using System;
 public class MyByteCode : MonoBehaviour {
 	public static MyByteCode GetInstance() {
 		if (MyByteCode.instance == null) {
-			GameObject gameObject = new GameObject("MyByteCode");
 			// AddComponent runs Awake at once, and Awake stores the instance, so this assignment
 			// only repeats it.
-			MyByteCode.instance = gameObject.AddComponent<MyByteCode>();
+			MyByteCode.instance = new GameObject("MyByteCode").AddComponent<MyByteCode>();
 		}
 		return MyByteCode.instance;
 	}

@@ -53,7 +53,7 @@ public class MyTest : MonoBehaviour {
         // These handlers find objects by fixed scene paths, so they need a "Canvas" object with
         // "Button" and "Button1" children or Find returns null.
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject obj = GameObject.Instantiate(prefabGoldAddAni1, canvas.transform) as GameObject;
+        GameObject obj = GameObject.Instantiate(prefabGoldAddAni1, canvas.transform);
         GoldAddAni1 goldAdd = obj.GetComponent<GoldAddAni1>();
         goldAdd.transTarget = GameObject.Find("Canvas/Button").transform;
         goldAdd.action = () => 
@@ -67,7 +67,7 @@ public class MyTest : MonoBehaviour {
     public void ClickTest2()
     {
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject obj = GameObject.Instantiate(prefabGoldAddAni2, canvas.transform) as GameObject;
+        GameObject obj = GameObject.Instantiate(prefabGoldAddAni2, canvas.transform);
         GoldAddAni2 goldAdd = obj.GetComponent<GoldAddAni2>();
         goldAdd.transStart = transStart;
         goldAdd.transTarget = GameObject.Find("Canvas/Button1").transform;
@@ -82,7 +82,7 @@ public class MyTest : MonoBehaviour {
     public void ClickTest3()
     {
         GameObject canvas = GameObject.Find("Canvas");
-        GameObject obj = GameObject.Instantiate(prefabGoldAddAni2Min, canvas.transform) as GameObject;
+        GameObject obj = GameObject.Instantiate(prefabGoldAddAni2Min, canvas.transform);
         GoldAddAni2 goldAdd = obj.GetComponent<GoldAddAni2>();
         goldAdd.transStart = transStart;
         goldAdd.transTarget = GameObject.Find("Canvas/Button1").transform;

@@ -22,7 +22,7 @@ public class RedBagHint : MonoBehaviour {
         }
 
         if (imageCycle!=null) {
-            imageCycle.fillAmount = (float)level / (float)totalCount;
+            imageCycle.fillAmount = (float)level / totalCount;
         }
     }
 }

@@ -19,8 +19,7 @@ public class ShopItemCom : MonoBehaviour
     {
         GameObject panel_detail = UIManager.OpenUI("PanelDuiHuanDetail", false);
         // OpenUI may return null, in which case the tap does nothing.
-        bool flag = panel_detail != null;
-        if (flag)
+        if (panel_detail != null)
         {
             panel_detail.GetComponent<UIPanelDuiHuanDetail>().SetShopItem(this.mShopItem);
         }
@@ -29,8 +28,7 @@ public class ShopItemCom : MonoBehaviour
     public void ClickItemOnline()
     {
         GameObject panel_detail = UIManager.OpenUI("PanelDuiHuanDetail", false);
-        bool flag = panel_detail != null;
-        if (flag)
+        if (panel_detail != null)
         {
             panel_detail.GetComponent<UIPanelDuiHuanDetail>().SetGoodEntity(this.mGoodEntity);
         }
@@ -39,8 +37,7 @@ public class ShopItemCom : MonoBehaviour
     public void RefreshUI()
     {
         // With no ShopItem set, the entry keeps whatever text and image it last showed.
-        bool flag = this.mShopItem != null;
-        if (flag)
+        if (this.mShopItem != null)
         {
             // The icon loads asynchronously, so it may appear after the text fields.
             AsyncImageDownload.GetInstance().SetAsyncImage(this.mShopItem.coverUrl, this.imageIcon, false);
@@ -52,8 +49,7 @@ public class ShopItemCom : MonoBehaviour
 
     public void RefreshUIOnline()
     {
-        bool flag = this.mGoodEntity != null;
-        if (flag)
+        if (this.mGoodEntity != null)
         {
             AsyncImageDownload.GetInstance().SetAsyncImage(this.mGoodEntity.poster, this.imageIcon, false);
             this.textName.text = this.mGoodEntity.name;

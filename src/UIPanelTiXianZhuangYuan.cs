@@ -113,7 +113,7 @@ public class UIPanelTiXianZhuangYuan : MonoBehaviour
             }
             for (int i = 0; i < list.Count; i++)
             {
-                GameObject obj = GameObject.Instantiate(prefabButton, rootContent) as GameObject;
+                GameObject obj = GameObject.Instantiate(prefabButton, rootContent);
                 UIPanelTiXianZhuangYuanBtn btn = obj.GetComponent<UIPanelTiXianZhuangYuanBtn>();
                 btn._WithDrawEntity = list[i];
                 btn.action = ClickBtn;

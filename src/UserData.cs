@@ -6,12 +6,10 @@ public class UserData
     public const int ENERGY_COUNT_PER_TIME = 2;
 
 	/// <summary>
-	/// The old score is read but not used; the new score overwrites it rather than being added.
+	/// The new score overwrites the old one rather than being added.
 	/// </summary>
 	public static void AddLevelScore(int level,int score)
 	{
-		int levelOld = GetLevelScore(level);
-
 		PlayerPrefs.SetInt("LEVEL_SCORE_" + level , score);
 	}
 	public static int GetLevelScore(int level)
@@ -316,7 +314,7 @@ public class UserData
     {
         // With no stored time, the current time is returned, so the elapsed restore time counts as
         // zero.
-        return PlayerPrefs.GetFloat("LAST_ENERGY_TIME", (float)MyUtility.currentTimeSeconds());
+        return PlayerPrefs.GetFloat("LAST_ENERGY_TIME", MyUtility.currentTimeSeconds());
     }
     public static void SetLastRestoreTime(float ticks)
     {

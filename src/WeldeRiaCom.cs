@@ -17,7 +17,7 @@ public class WeldeRiaCom : MonoBehaviour
 	{
 		if (instance == null)
 		{
-			instance = new GameObject("WeldeRiaCom").AddComponent<WeldeRiaCom>() as WeldeRiaCom;
+			instance = new GameObject("WeldeRiaCom").AddComponent<WeldeRiaCom>();
 		}
 		return instance;
 	}
@@ -107,7 +107,6 @@ public class WeldeRiaCom : MonoBehaviour
 	/// </summary>
 	public void OnRewardComplete(IMessage message)
 	{
-		var data = message.Data;
 		if (actionRewardCompleted != null)
 		{
 			actionRewardCompleted(paramRewardInt, paramRewardString);
