@@ -199,8 +199,8 @@ public class ADManager
     /// </summary>
     public static int GetBottomBannerType()
     {
-        AndroidJavaClass myFutureMgr = new AndroidJavaClass("com.config.WeightConfig");
-        int type =myFutureMgr.CallStatic<int>("getBannerADTypeByWeight",new object[]{});
+        AndroidJavaClass jcWeightConfig = new AndroidJavaClass("com.config.WeightConfig");
+        int type =jcWeightConfig.CallStatic<int>("getBannerADTypeByWeight",new object[]{});
         SetFutureTypeJava(type);
         return type;
     }
@@ -210,8 +210,8 @@ public class ADManager
     /// </summary>
     public static int GetRewardType()
     {
-        AndroidJavaClass myFutureMgr = new AndroidJavaClass("com.config.WeightConfig");
-        int type = myFutureMgr.CallStatic<int>("getGGKADTYPEByWeight",new object[]{});
+        AndroidJavaClass jcWeightConfig = new AndroidJavaClass("com.config.WeightConfig");
+        int type = jcWeightConfig.CallStatic<int>("getGGKADTYPEByWeight",new object[]{});
         SetFutureTypeJava(type);
         return type;
     }

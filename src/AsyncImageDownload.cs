@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Sets a downloaded picture on an Image. flag true hides the image until the picture arrives;
+/// Sets a downloaded picture on an Image. hideWhileLoading true hides the image until the picture arrives;
 /// false keeps showing what it had (e.g. a list item's placeholder) meanwhile.
 /// </summary>
 public class AsyncImageDownload : MonoBehaviour
@@ -22,9 +22,9 @@ public class AsyncImageDownload : MonoBehaviour
         return instance;
     }
 
-    public void SetAsyncImage(string url, Image image, bool flag = true)
+    public void SetAsyncImage(string url, Image image, bool hideWhileLoading = true)
     {
-        if (flag)
+        if (hideWhileLoading)
         {
             image.enabled = false;
         }

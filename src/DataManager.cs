@@ -31,17 +31,16 @@ public class DataManager
 	private void LoadData()
 	{
 		// Init must run before GetLevel or GetLevelPrefabName, or sortInfo and dicInfo stay unset.
-		string text = Resources.Load<TextAsset>("cn-sort").text;
-		sortInfo = JsonMapper.ToObject<SortInfo>(text);
-		string[] array = Resources.Load<TextAsset>("Language-cn").text.Split('\n');
-		foreach (string text2 in array)
+		sortInfo = JsonMapper.ToObject<SortInfo>(Resources.Load<TextAsset>("cn-sort").text);
+		string[] lines = Resources.Load<TextAsset>("Language-cn").text.Split('\n');
+		foreach (string line in lines)
 		{
-			if (!text2.StartsWith("--"))
+			if (!line.StartsWith("--"))
 			{
 				// Lines are '^'-separated and the first field is the key; a duplicate key makes
 				// Add throw.
-				string[] array2 = text2.Split('^');
-				dicInfo.Add(array2[0], text2);
+				string[] fields = line.Split('^');
+				dicInfo.Add(fields[0], line);
 			}
 		}
 	}
@@ -72,8 +71,7 @@ public class DataManager
 
 	private void LoadLevelGrade()
 	{
-		string text = Resources.Load<TextAsset>("LevelGrade").text;
-		_listLevelGrade = JsonMapper.ToObject<List<LevelGrade>>(text);
+		_listLevelGrade = JsonMapper.ToObject<List<LevelGrade>>(Resources.Load<TextAsset>("LevelGrade").text);
 	}
 
 	public LevelGrade GetCurrentLevelGrade()
@@ -81,9 +79,9 @@ public class DataManager
 		int currentLevel = UserData.GetCurrentLevel();
 		// Walks from the last grade down, so the list is expected in ascending LevelMin order. The
 		// test is strict: a grade with LevelMin 10 applies from level 11.
-		for (int num = _listLevelGrade.Count - 1; num >= 0; num--)
+		for (int i = _listLevelGrade.Count - 1; i >= 0; i--)
 		{
-			LevelGrade levelGrade = _listLevelGrade[num];
+			LevelGrade levelGrade = _listLevelGrade[i];
 			if (currentLevel > levelGrade.GetLevelMin())
 			{
 				return levelGrade;

@@ -40,12 +40,12 @@ public class ButtonFire : MonoBehaviour, IDragHandler, IEventSystemHandler, IPoi
     /// </summary>
     public void OnEventDragFire(IMessage message)
     {
-        ButtonFire c = message.Data as ButtonFire;
-        Canvas me = GetComponent<Canvas>();
-        if (c != this)
-            me.sortingOrder = 1;
+        ButtonFire pressedFire = message.Data as ButtonFire;
+        Canvas canvas = GetComponent<Canvas>();
+        if (pressedFire != this)
+            canvas.sortingOrder = 1;
         else
-            me.sortingOrder = 2;
+            canvas.sortingOrder = 2;
     }
 
 
@@ -115,13 +115,13 @@ public class ButtonFire : MonoBehaviour, IDragHandler, IEventSystemHandler, IPoi
     {
         // The dragged piece disappears and the target grows to 1.2 times the larger of the two
         // scales, e.g. scales 1 and 1.2 give 1.44.
-        ButtonFire df = eventData.pointerDrag.GetComponent<ButtonFire>();
-        ButtonFire de = eventData.pointerEnter.GetComponent<ButtonFire>();
-        if (de != null && df != null)
+        ButtonFire dragFire = eventData.pointerDrag.GetComponent<ButtonFire>();
+        ButtonFire targetFire = eventData.pointerEnter.GetComponent<ButtonFire>();
+        if (targetFire != null && dragFire != null)
         {
-            float esl = de.transform.localScale.x > df.transform.localScale.x ? de.transform.localScale.x * 1.2f : df.transform.localScale.x * 1.2f;
-            df.gameObject.SetActive(false);
-            de.transform.localScale = new Vector3(esl, esl);
+            float scale = targetFire.transform.localScale.x > dragFire.transform.localScale.x ? targetFire.transform.localScale.x * 1.2f : dragFire.transform.localScale.x * 1.2f;
+            dragFire.gameObject.SetActive(false);
+            targetFire.transform.localScale = new Vector3(scale, scale);
         }
         Debug.Log("OnDrop " + this.name);
     }

@@ -87,18 +87,18 @@ public class LevelGrade
 	{
 		if (spriteHero == null)
 		{
-			Texture2D texture2D = Resources.Load(GetSpriteLevelPath()) as Texture2D;
-			if (texture2D != null)
+			Texture2D texture = Resources.Load(GetSpriteLevelPath()) as Texture2D;
+			if (texture != null)
 			{
-				spriteHero = Sprite.Create(texture2D, new Rect(0f, 0f, texture2D.width, texture2D.height), new Vector2(0.5f, 0.5f));
+				spriteHero = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 			}
 		}
 		if (spriteHero == null)
 		{
-			Texture2D texture2D2 = Resources.Load(GetSpriteLevelPathDefault()) as Texture2D;
-			if (texture2D2 != null)
+			Texture2D textureDefault = Resources.Load(GetSpriteLevelPathDefault()) as Texture2D;
+			if (textureDefault != null)
 			{
-				spriteHero = Sprite.Create(texture2D2, new Rect(0f, 0f, texture2D2.width, texture2D2.height), new Vector2(0.5f, 0.5f));
+				spriteHero = Sprite.Create(textureDefault, new Rect(0f, 0f, textureDefault.width, textureDefault.height), new Vector2(0.5f, 0.5f));
 			}
 		}
 		return spriteHero;

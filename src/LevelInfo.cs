@@ -10,13 +10,13 @@ public class LevelInfo
 
 	public static LevelInfo ParseInfo(string info)
 	{
-		string[] array = info.Split('^');
+		string[] fields = info.Split('^');
 		LevelInfo levelInfo = new LevelInfo();
-		levelInfo.key = array[0];
-		levelInfo.question = array[1];
+		levelInfo.key = fields[0];
+		levelInfo.question = fields[1];
 		// Hints are '@'-separated; fewer than four '^' fields makes indexing throw.
-		levelInfo.arrayHint = array[2].Split('@');
-		levelInfo.messageWin = array[3];
+		levelInfo.arrayHint = fields[2].Split('@');
+		levelInfo.messageWin = fields[3];
 		return levelInfo;
 	}
 
@@ -27,15 +27,15 @@ public class LevelInfo
 		{
 			return arrayHint[0];
 		}
-		string text = "";
+		string message = "";
 		for (int i = 0; i < arrayHint.Length; i++)
 		{
-			text = text + (i + 1).ToString() + ":" + arrayHint[i];
+			message = message + (i + 1).ToString() + ":" + arrayHint[i];
 			if (i != arrayHint.Length - 1)
 			{
-				text += "\n";
+				message += "\n";
 			}
 		}
-		return text;
+		return message;
 	}
 }

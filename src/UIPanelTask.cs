@@ -10,7 +10,7 @@ public class UIPanelTask : MonoBehaviour
     public int[] arrayDayReard = { 1, 1, 1, 2, 2, 2, 3 };
     private int signNum;//签到次数
     private System.DateTime today;//当天日期
-    private System.DateTime signData;//上次签到日期
+    private System.DateTime signDate;//上次签到日期
     private bool isRewardTake;//是否领取奖励
     public Button btnSign;
     public UIPanelTaskSignItem[] itemArraySevenDays;
@@ -27,7 +27,7 @@ public class UIPanelTask : MonoBehaviour
     {
         PlayerPrefs.SetInt("signNum", num);
     }
-    public string GetSignData()
+    public string GetSignDate()
     {
         if (PlayerPrefs.HasKey("signData"))
         {
@@ -36,9 +36,9 @@ public class UIPanelTask : MonoBehaviour
         else
             return System.DateTime.MinValue.ToString();
     }
-    public void SetSignData(System.DateTime data)
+    public void SetSignDate(System.DateTime date)
     {
-        PlayerPrefs.SetString("signData", data.ToString());
+        PlayerPrefs.SetString("signData", date.ToString());
     }
     private void OnEnable()
     {
@@ -48,9 +48,9 @@ public class UIPanelTask : MonoBehaviour
 
         today = System.DateTime.Now;
         this.signNum = GetSignNum();
-        signData = System.DateTime.Parse(GetSignData());
+        signDate = System.DateTime.Parse(GetSignDate());
 
-        if (IsOneDay(signData, today))
+        if (IsOneDay(signDate, today))
         {
             btnSign.gameObject.SetActive(false);
         }
@@ -84,8 +84,8 @@ public class UIPanelTask : MonoBehaviour
             // the seventh day, and the reset in OnEnable on a later day keeps it there.
             UserData.AddEnergy(arrayDayReard[signNum]);
             signNum++;
-            signData = today;
-            SetSignData(signData);
+            signDate = today;
+            SetSignDate(signDate);
             SetSignNum(signNum);
             // Runs OnEnable again to hide the button and redraw the days.
             OnEnable();
@@ -97,8 +97,8 @@ public class UIPanelTask : MonoBehaviour
         ADManager.ShowRewardVideo("", 0, "", (int i, string s) => {
             UserData.AddEnergy(arrayDayReard[signNum]);
             signNum++;
-            signData = today;
-            SetSignData(signData);
+            signDate = today;
+            SetSignDate(signDate);
             SetSignNum(signNum);
             OnEnable();
         });
@@ -124,13 +124,13 @@ public class UIPanelTask : MonoBehaviour
     bool NeedClean()
     {
         today = System.DateTime.Now;
-        signData = System.DateTime.Parse(GetSignData());
+        signDate = System.DateTime.Parse(GetSignDate());
         System.TimeSpan timeNow = new System.TimeSpan(today.Date.Ticks);
-        System.TimeSpan timeSpent = new System.TimeSpan(signData.Date.Ticks);
-        System.TimeSpan dateSpan = timeNow.Subtract(timeSpent).Duration();
+        System.TimeSpan timeSigned = new System.TimeSpan(signDate.Date.Ticks);
+        System.TimeSpan dateSpan = timeNow.Subtract(timeSigned).Duration();
         signNum = GetSignNum();
         // Resets after seven sign-ins once that day is over, or when a calendar day was missed.
-        if ((signNum >= 7 && !IsOneDay(signData, today)) || dateSpan.Days > 1)
+        if ((signNum >= 7 && !IsOneDay(signDate, today)) || dateSpan.Days > 1)
         {
             return true;
         }
