@@ -7,7 +7,7 @@ public class UIPanelEnergyEmpty : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        textEnergyCount.text = "+" + 2;
+        textEnergyCount.text = "+" + UserData.ENERGY_COUNT_PER_TIME;
     }
 
     // Update is called once per frame
@@ -34,7 +34,7 @@ public class UIPanelEnergyEmpty : MonoBehaviour
         {
             MyUtility.PlayScaleAnimator(objEnergy, objEnergy.transform, () =>
             {
-                UserData.AddEnergy(2);
+                UserData.AddEnergy(UserData.ENERGY_COUNT_PER_TIME);
                 ClickClose();
             }, 2f, 0.5f);
         });

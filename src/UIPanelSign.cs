@@ -31,7 +31,7 @@ public class UIPanelSign : MonoBehaviour
         btnSign.interactable = false;
 
         //任务 && 签到信息
-        HttpConst.QueryUserTask("6000", (ret, taskInfo) =>
+        HttpConst.QueryUserTask(TaskCodeConst.TASK_CODE_SIGN, (ret, taskInfo) =>
         {
             taskInfoEntity = taskInfo;
         });

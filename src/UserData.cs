@@ -140,7 +140,7 @@ public class UserData
         {
             if (score != 0)
             {
-                HttpConst.AddBalance("6010", score, 0, (s, s1) =>
+                HttpConst.AddBalance(TaskCodeConst.TASK_LEVEL, score, 0, (s, s1) =>
                 {
                     PlayerPrefs.SetInt("TOTAL_SCORE", s1.pointBalance);
 
@@ -191,7 +191,7 @@ public class UserData
             if (cash > 0)
             {
                 //线上更新
-                HttpConst.AddBalance("6010", 0, cash, (s, entity) =>
+                HttpConst.AddBalance(TaskCodeConst.TASK_LEVEL, 0, cash, (s, entity) =>
                 {
                     PlayerPrefs.SetInt("TOTAL_CASH", entity.cashBalance);
 
