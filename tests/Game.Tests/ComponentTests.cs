@@ -9,7 +9,7 @@ using Xunit;
 using static UnityEngine.EngineHost;
 using static LTTween;
 
-/// <summary>Jobs 35–38: LT animations, LTTween, effects, word tiles.</summary>
+/// <summary>LT animations, LTTween, effects, word tiles.</summary>
 public class ComponentTests
 {
     static Vector3 V(float x, float y, float z = 0) => new Vector3(x, y, z);

@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5–12: level load, the levels, win, the game panel and PanelError.</summary>
+/// <summary>Level load, the levels, win, the game panel and PanelError.</summary>
 public class PlayingTests
 {
     // ---- host's part and pointer helpers (shared with LevelTests) ----
@@ -80,7 +80,7 @@ public class PlayingTests
         Assert.Null(Kit.Open<UIPanelWin>());
     }
 
-    // ---- job 5: level load ----
+    // ---- level load ----
 
     [Fact]
     public void StartLevel_LoadsTheLevelPrefabWithItsInfo()
@@ -105,7 +105,7 @@ public class PlayingTests
         Assert.Null(Game.transGameContent.GetComponentInChildren<Game5>());
     }
 
-    // ---- job 6: tap-choice levels ----
+    // ---- tap-choice levels ----
 
     [Theory]
     [InlineData(typeof(Game5), 1, "ClickOK", "ClickError")]
@@ -135,7 +135,7 @@ public class PlayingTests
         AssertWin(DataManager.Instance.GetLevel(level).messageWin);
     }
 
-    // ---- job 7: entry levels ----
+    // ---- entry levels ----
 
     [Fact]
     public void Game32_CounterReadingElevenWins()
@@ -167,7 +167,7 @@ public class PlayingTests
         AssertWin("算对了！");
     }
 
-    // ---- job 8: drag and drop levels ----
+    // ---- drag and drop levels ----
 
     [Fact]
     public void Game16_DroppingOnePieceOnTheOtherJoinsThem()
@@ -389,7 +389,7 @@ public class PlayingTests
         Assert.Equal(new Vector2(-190, 40), ((RectTransform)image.transform).anchoredPosition);
     }
 
-    // ---- job 9: hold levels ----
+    // ---- hold levels ----
 
     [Fact]
     public void Game38_HoldingOneAndThreeTogetherWins()
@@ -448,7 +448,7 @@ public class PlayingTests
         g.imageButtonPress = new Sprite { name = "press" };
     }
 
-    // ---- job 10: copy, rate, no-behaviour level ----
+    // ---- copy, rate, no-behaviour level ----
 
     [Fact]
     public void Game81_CopyingTheElephantWins()
@@ -502,7 +502,7 @@ public class PlayingTests
         Assert.False(Game.objOK.activeSelf || Game.objError.activeSelf);
     }
 
-    // ---- job 11: win ----
+    // ---- win ----
 
     [Fact]
     public void Win_StoresTheNextLevel_AndNextLevelStartsIt()
@@ -525,7 +525,7 @@ public class PlayingTests
         Assert.Equal("哪一个是真正的西瓜？", Game.transGameContent.GetComponentInChildren<Game8>().textQuestion.text);
     }
 
-    // ---- job 12: game panel and PanelError ----
+    // ---- game panel and PanelError ----
 
     [Fact]
     public void GamePanel_HintSpendsEnergy_ResetRestarts_SkipHints_CloseCloses()

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 3 and 13–18: privacy, energy, correct panel, editions, grades, level select, seven-day task.</summary>
+/// <summary>Privacy, energy, correct panel, editions, grades, level select, seven-day task.</summary>
 public class ProgressTests
 {
     const string ZhuangYuan = "com.pelviza.idiom.zhuangyuan";
@@ -38,7 +38,7 @@ public class ProgressTests
 
     static int Energy => PlayerPrefs.GetInt("ENERGY", -1);
 
-    // ---- Job 3: privacy ----
+    // ---- privacy ----
 
     [Fact]
     public void Privacy_WxLoginResult_LogsInAgreesOpensCashRewardOnceAndQueriesBalance()
@@ -101,7 +101,7 @@ public class ProgressTests
         Assert.Equal("1.0", PlayerPrefs.GetString("VERSION_CODE"));
     }
 
-    // Jobs 3 and 15: the privacy and agreement buttons open the edition's page through Java.
+    // The privacy and agreement buttons open the edition's page through Java.
     [Theory]
     [InlineData(ZhuangYuan, "http://static.idiom-cdn.example/cyxzy/privacy_cyxzy.html", "http://static.idiom-cdn.example/cyxzy/agreement_cyxzy.html")]
     [InlineData(Crazy, "https://www.idiom-docs.example/doc/privacy_crazy.html", "https://www.idiom-docs.example/doc/agreement_crazy.html")]
@@ -120,7 +120,7 @@ public class ProgressTests
         Assert.Equal(new[] { privacyUrl, agreementUrl }, pages);
     }
 
-    // ---- Job 13: energy ----
+    // ---- energy ----
 
     [Fact]
     public void EnergyEmpty_Video_AddsTwoAfterTheScaleAnimation_KeyAmountFollows()
@@ -194,7 +194,7 @@ public class ProgressTests
         Assert.Equal(0, Energy);
     }
 
-    // ---- Jobs 14 and 15: correct panel, editions ----
+    // ---- correct panel, editions ----
 
     static UIPanelCorrect OpenCorrect()
     {
@@ -292,7 +292,7 @@ public class ProgressTests
         Assert.Equal(2, UserData.GetCurrentLevel());
     }
 
-    // ---- Job 16: grades ----
+    // ---- grades ----
 
     [Fact]
     public void Grade_ListsGradesWithLocksFromTheCurrentLevel()
@@ -338,7 +338,7 @@ public class ProgressTests
         Assert.Equal("Lv.2 秀才", hero.textTitle.text);
     }
 
-    // ---- Job 17: level select ----
+    // ---- level select ----
 
     [Fact]
     public void LevelSelect_GridShowsStates_PlaysUnlocked_RefusesLocked()
@@ -375,7 +375,7 @@ public class ProgressTests
         Assert.True(items[1].objStatePassed.activeSelf);
     }
 
-    // ---- Job 18: seven-day task ----
+    // ---- seven-day task ----
 
     static UIPanelTask OpenTask(UIPanelMain main)
     {

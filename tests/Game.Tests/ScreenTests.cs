@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 20 and 24–29: withdraw, address, settings, guide, official account, red-bag hints, webview.</summary>
+/// <summary>Withdraw, address, settings, guide, official account, red-bag hints, webview.</summary>
 public class ScreenTests
 {
     static readonly Color Grey = new Color(0.4f, 0.4f, 0.4f, 1);
@@ -27,7 +27,7 @@ public class ScreenTests
         return EngineHost.AndroidCalls.Where(c => c.Method == method).Select(c => string.Join("|", c.Args)).ToList();
     }
 
-    // Job 20
+    // Withdraw
     [Fact]
     public void Withdraw_ShowsMoney_SelectsAmountAndPayment_Explains()
     {
@@ -69,7 +69,7 @@ public class ScreenTests
         Assert.Equal(panel.spriteSelected, panel.imageMoneyArray[0].sprite);
     }
 
-    // Job 24
+    // Address
     [Fact]
     public void Address_EditedFromShopDetail_PassesItsAddressCheck()
     {
@@ -101,7 +101,7 @@ public class ScreenTests
         Assert.Equal(("张三", "13800000000", "北京市1号"), (address.inputName.text, address.inputPhone.text, address.inputAddress.text));
     }
 
-    // Job 25
+    // Settings
     [Fact]
     public void Settings_TogglesAreSavedShownAndAppliedToThePlayers()
     {
@@ -175,7 +175,7 @@ public class ScreenTests
         Assert.Equal("小明", UserInfoEntity.GetInstance().nickName);
     }
 
-    // Job 26
+    // Guide
     [Fact]
     public void Guide_FourPagesWrapAround_ClosingMarksItSeen_ShownOnce()
     {
@@ -218,7 +218,7 @@ public class ScreenTests
         Assert.False(UIPanelGuide.CheckShowGuide());
     }
 
-    // Job 27
+    // Official account
     [Fact]
     public void OfficialAccount_AttentionCopiesOpensWeChatAndIsRemembered()
     {
@@ -237,7 +237,7 @@ public class ScreenTests
         Assert.False(panel.gameObject.activeSelf);
     }
 
-    // Job 28
+    // Red-bag hints
     [Theory]
     [InlineData(23, "<color=yellow>现金</color> 3/10", 0.3f, "还有7关可领取现金", "再玩<color=yellow>7关</color>奖励现金红包")]
     [InlineData(30, "<color=yellow>现金</color> 0/10", 0f, "<color=yellow>玩完这关奖励现金红包</color>", "<color=yellow>玩完这关奖励现金红包</color>")]
@@ -334,7 +334,7 @@ public class ScreenTests
         Assert.False(panel.gameObject.activeSelf);
     }
 
-    // Job 29
+    // Webview
     [Fact]
     public void Webview_OpenUIStartsTheJavaWebView()
     {

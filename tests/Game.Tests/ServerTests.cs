@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Server-backed jobs (JOBS.md 19, 21, 22, 23, 30) against the game-server stand-in.</summary>
+/// <summary>Sign-in, withdraw on ZhuangYuan, both goods shops and the server API against the game-server stand-in.</summary>
 public class ServerTests
 {
     // Boots the game and logs in through the server, as the WeChat login does; returns the user id.
@@ -50,7 +50,7 @@ public class ServerTests
         return sign;
     }
 
-    // Job 19: the panel queries the sign state; signing adds the reward, refreshes the balance and
+    // The panel queries the sign state; signing adds the reward, refreshes the balance and
     // sends EVENT_SIGN_TODAY; a second tap only shows the hint.
     [Fact]
     public void SignIn_SignsOnceAndUpdatesBalance()
@@ -95,7 +95,7 @@ public class ServerTests
     static string[] Amounts(Transform content) =>
         content.GetComponentsInChildren<UIPanelTiXianZhuangYuanBtn>().Select(b => b.textMoney.text).ToArray();
 
-    // Job 21: the sections come from the withdraw data (plus the new-user entry); a chosen amount
+    // The sections come from the withdraw data (plus the new-user entry); a chosen amount
     // is withdrawn through AddCashTrans and the panel is built again from fresh data.
     [Fact]
     public void WithdrawZhuangYuan_BuildsSectionsAndWithdrawsChosenAmount()
@@ -125,7 +125,7 @@ public class ServerTests
         Assert.Equal(new[] { "0.50", "1.00" }, Amounts(tx.rootQuickWithDrawContent));
     }
 
-    // Job 21: the sign button opens the sign panel; signing there makes the open withdraw panel
+    // The sign button opens the sign panel; signing there makes the open withdraw panel
     // ask for its data again.
     [Fact]
     public void WithdrawZhuangYuan_SignButtonSignsAndRefreshes()
@@ -146,7 +146,7 @@ public class ServerTests
         Assert.Equal(1, Kit.Server().users[id].signSerialDay);
     }
 
-    // Job 21: go-to-game opens the main panel and starts the current level, or the energy-empty
+    // Go-to-game opens the main panel and starts the current level, or the energy-empty
     // panel when no energy is left.
     [Theory]
     [InlineData(2, 1, true)]
@@ -186,7 +186,7 @@ public class ServerTests
         return shop;
     }
 
-    // Job 22: the shop lists the dratevel goods; the detail allows the exchange by score; the
+    // The shop lists the dratevel goods; the detail allows the exchange by score; the
     // confirmed order is submitted and its price taken from the score.
     [Fact]
     public void GoodsShop_ListsGoodsAndSubmitsOrder()
@@ -217,7 +217,7 @@ public class ServerTests
         Assert.Equal(UserData.GetUserID(), Kit.Server().orders.Single().userId);
     }
 
-    // Job 22: the records panel lists the user's orders; a record opens its detail.
+    // The records panel lists the user's orders; a record opens its detail.
     [Fact]
     public void GoodsShop_RecordsAndRecordDetail()
     {
@@ -256,7 +256,7 @@ public class ServerTests
     static int More(UIPanelDuiHuanOnline shop) =>
         shop.rootTransContent.GetComponentsInChildren<Transform>().Count(t => t.parent == shop.rootTransContent && t.GetComponent<ShopItemCom>() == null);
 
-    // Job 23: the online shop shows the first page with a "more" entry; more appends the next page;
+    // The online shop shows the first page with a "more" entry; more appends the next page;
     // past the last page it says there is no more.
     [Fact]
     public void GoodsShopOnline_PagesWithMore()
@@ -282,7 +282,7 @@ public class ServerTests
         Assert.Equal(12, Goods(shop).Length);
     }
 
-    // Job 23: the detail's exchange posts TransGood; the balance is queried again and the button
+    // The detail's exchange posts TransGood; the balance is queried again and the button
     // follows it.
     [Fact]
     public void GoodsShopOnline_SubmitTakesBalance()
@@ -318,7 +318,7 @@ public class ServerTests
         return records;
     }
 
-    // Job 23: the records panel lists the user's good transactions; a record opens its detail.
+    // The records panel lists the user's good transactions; a record opens its detail.
     [Fact]
     public void GoodsShopOnline_RecordsAndRecordDetail()
     {
@@ -341,7 +341,7 @@ public class ServerTests
             new[] { detail.textTitle.text, detail.textDetail.text, detail.textPrice.text, detail.textExpressInfo.text, detail.textExchangeTime.text });
     }
 
-    // Jobs 22 and 23: a record whose detail panel can't be opened does nothing.
+    // A record whose detail panel can't be opened does nothing.
     [Fact]
     public void RecordItems_WithoutTheDetailPanel_DoNothing()
     {
@@ -351,7 +351,7 @@ public class ServerTests
         Assert.False(UIManager.HasUIPanel("PanelExchangeDetail"));
     }
 
-    // Job 23: with no records the panel shows its empty hint.
+    // With no records the panel shows its empty hint.
     [Fact]
     public void GoodsShopOnline_NoRecordsShowsHint()
     {
@@ -364,7 +364,7 @@ public class ServerTests
         Assert.True(records.textHint.gameObject.activeSelf);
     }
 
-    // Job 30: login creates the server user and stores it; update_user changes it; the debug
+    // Login creates the server user and stores it; update_user changes it; the debug
     // login stores its fixed user after logging in.
     [Fact]
     public void Api_LoginUpdateUserAndDebugLogin()
@@ -384,7 +384,7 @@ public class ServerTests
         Assert.Equal(1160, UserInfoEntity.GetInstance().pointBalance);
     }
 
-    // Job 30: add_balance changes the balances and marks the task done; balance and award queries.
+    // add_balance changes the balances and marks the task done; balance and award queries.
     [Fact]
     public void Api_BalanceTaskAndAward()
     {
@@ -403,7 +403,7 @@ public class ServerTests
         Assert.Equal(("6010", 10, 100), (award.taskCode, award.cashAmount, award.pointSum));
     }
 
-    // Job 30: withdrawals take from the cash and are listed, with the cash log, by page.
+    // Withdrawals take from the cash and are listed, with the cash log, by page.
     [Fact]
     public void Api_WithdrawAndCashLists()
     {
@@ -423,7 +423,7 @@ public class ServerTests
         Assert.False(Wait<QueryWithDrawEntity>(done => HttpConst.QueryWithDraw(done)).isNewUser);
     }
 
-    // Job 30 error path: a refused call (code not 200) shows the server's content as a hint and
+    // Error path: a refused call (code not 200) shows the server's content as a hint and
     // does not call back.
     [Theory]
     [InlineData("cash", "余额不足")]

@@ -11,7 +11,7 @@ using UnityEngine.Networking;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 31–34: web requests, ads, analytics and the Android bridge, remote switches.</summary>
+/// <summary>Web requests, ads, analytics and the Android bridge, remote switches.</summary>
 public class ServiceTests
 {
     const string Img = "http://ipmapi.example/img/a.png", Missing = "http://ipmapi.example/none";

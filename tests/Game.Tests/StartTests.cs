@@ -3,12 +3,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 (boot), 2 (back key) and 4 (main panel).</summary>
+/// <summary>Boot, back key and main panel.</summary>
 public class StartTests
 {
     static bool IsOpen(string panel) => GameObject.Find("Canvas/" + panel) != null;
 
-    // Job 1
+    // Boot
     [Fact]
     public void BootLoadsDataAndOpensStartThenMainAndPrivacy()
     {
@@ -70,7 +70,7 @@ public class StartTests
         Assert.False(IsOpen("PanelPrivacy"));
     }
 
-    // Job 2
+    // Back key
     [Fact]
     public void BackKeyOnMainOpensQuitDialogWhoseOkQuits()
     {
@@ -113,7 +113,7 @@ public class StartTests
         Assert.True(IsOpen("PanelMain"));
     }
 
-    // Job 4: a second tap during the flight is ignored.
+    // A second tap during the flight is ignored.
     [Fact]
     public void StartGameSpendsEnergyFliesIconThenLoadsCurrentLevel()
     {

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static UnityEngine.EngineHost;
 
-/// <summary>Jobs 39 and 40: utilities, data lookups, demo scenes.</summary>
+/// <summary>Utilities, data lookups, demo scenes.</summary>
 public class UtilityTests
 {
     [Fact]
